@@ -1,0 +1,11 @@
+namespace EasySteamLeaderboard {
+    public enum ESL_ResultCode
+    {
+    	Failed,
+    	Success,
+    	DoesNotExist,
+    	TimedOut,
+        SteamworksNotInitialized
+    }
+
+};

@@ -1,0 +1,210 @@
+using UnityEngine;
+
+public class EnemyMineDropper : MonoBehaviour
+{
+    private GameObject player;
+    public GameObject mine;
+    private float pauseTimer = 1.0f;
+    private const float MAX_PAUSE_TIME = 1.0f;
+    private float dropTimer = 6.0f;
+    private const float MIN_DROP_TIME = 3.0f;
+    private const float MAX_DROP_TIME = 6.0f;
+    private float randomXSpeed;
+    private float randomYSpeed;
+    private float oldXSpeed;
+    private float oldYSpeed;
+    private const float MAX_CHANGE_TIME = 6f;
+    private const float MIN_CHANGE_TIME = 4f;
+    private float changeTime;
+    public const float MIN_SPEED = -1.5f;
+    public const float MAX_SPEED = 1.5f;
+    private GameObject gameManager;
+    private GameObject audioManager;
+    private float slowTimeScale = 0.4f;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        gameManager = GameObject.FindGameObjectWithTag("GameManager");
+        audioManager = GameObject.FindGameObjectWithTag("AudioManager");
+
+        dropTimer = Random.Range(MIN_DROP_TIME, MAX_DROP_TIME);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (gameObject.GetComponent<LockEnemyInPlayfield>().enteredPlayfield && !gameObject.GetComponent<MoveEnemyIntoArena>().continueStraightMovement && !gameObject.GetComponent<PostWaveMovement>().postWaveMoving && !gameObject.GetComponent<BounceOffBumper>().beenBumped)
+        {
+            if (dropTimer > 0)
+            {
+                MoveEnemy();
+            }
+            GameObject[] tempMinesArr = GameObject.FindGameObjectsWithTag("Mine");
+            if (tempMinesArr.Length < 10)
+            {
+                DropMine();
+            }
+        }
+
+        if (player == null)
+        {
+            dropTimer = Random.Range(MIN_CHANGE_TIME, MAX_CHANGE_TIME);
+            pauseTimer = MAX_PAUSE_TIME;
+            player = GameObject.FindGameObjectWithTag("Player");
+        }
+
+        if (dropTimer > 0)
+        {
+            GetComponent<AnimationManager>().movingSpeed = -oldXSpeed;
+            GetComponent<AnimationManager>().chargingAttack = false;
+        }
+
+        if (dropTimer <= 0)
+        {
+            GetComponent<AnimationManager>().movingSpeed = 0.0f;
+            GetComponent<AnimationManager>().chargingAttack = true;
+        }
+        if (pauseTimer <= 0)
+        {
+            pauseTimer = MAX_PAUSE_TIME;
+            GetComponent<AnimationManager>().chargingAttack = false;
+            GetComponent<AnimationManager>().attacking = true;
+        }
+    }
+
+    private void MoveEnemy()
+    {
+        if (!gameObject.GetComponent<PostWaveMovement>().postWaveMoving)
+        {
+            Vector2 temppos = transform.position;
+
+            if (gameManager.GetComponent<TimeManager>().slowedDown == true)
+            {
+                changeTime -= Time.deltaTime * slowTimeScale;
+            }
+            else
+            {
+                changeTime -= Time.deltaTime;
+            }
+            if (changeTime <= 0)
+            {
+                do
+                {
+                    randomXSpeed = Random.Range(MIN_SPEED, MAX_SPEED);
+                }
+                while (randomXSpeed < .25 && randomXSpeed > -.25);
+
+                do
+                {
+                    randomYSpeed = Random.Range(MIN_SPEED, MAX_SPEED);
+                }
+                while (randomYSpeed < .25 && randomYSpeed > -.25);
+
+                changeTime = Random.Range(MIN_CHANGE_TIME, MAX_CHANGE_TIME);
+            }
+
+            if (oldXSpeed != randomXSpeed && oldYSpeed != randomYSpeed)
+            {
+                if (gameManager.GetComponent<TimeManager>().slowedDown == true)
+                {
+                    oldXSpeed = Mathf.Lerp(oldXSpeed, randomXSpeed, 5 * (Time.deltaTime * slowTimeScale));
+                    oldYSpeed = Mathf.Lerp(oldYSpeed, randomYSpeed, 5 * (Time.deltaTime * slowTimeScale));
+                }
+                else
+                {
+                    oldXSpeed = Mathf.Lerp(oldXSpeed, randomXSpeed, 5 * Time.deltaTime);
+                    oldYSpeed = Mathf.Lerp(oldYSpeed, randomYSpeed, 5 * Time.deltaTime);
+                }
+            }
+
+            if (gameManager.GetComponent<TimeManager>().slowedDown == true)
+            {
+                temppos.x += oldXSpeed * (Time.deltaTime * slowTimeScale);
+                temppos.y += oldYSpeed * (Time.deltaTime * slowTimeScale);
+            }
+            else
+            {
+                temppos.x += oldXSpeed * Time.deltaTime;
+                temppos.y += oldYSpeed * Time.deltaTime;
+            }
+
+            transform.position = temppos;
+        }
+    }
+
+    private void DropMine()
+    {
+        if (dropTimer <= 0)
+        {
+            if (!gameObject.GetComponent<PostWaveMovement>().postWaveMoving)
+            {
+                if (gameManager.GetComponent<TimeManager>().slowedDown == true)
+                {
+                    pauseTimer -= Time.deltaTime * slowTimeScale;
+                }
+                else
+                {
+                    pauseTimer -= Time.deltaTime;
+                }
+            }
+            if (pauseTimer <= 0)
+            {
+                audioManager.GetComponent<PlayEnemyAttackSound>().playSound = true;
+                GameObject tempMine = Instantiate(mine, transform.position, Quaternion.Euler(0, 0, 45));
+                dropTimer = Random.Range(MIN_DROP_TIME, MAX_DROP_TIME);
+            }
+        }
+
+        if (!gameObject.GetComponent<PostWaveMovement>().postWaveMoving)
+        {
+            if (gameManager.GetComponent<TimeManager>().slowedDown == true)
+            {
+                dropTimer -= Time.deltaTime * slowTimeScale;
+            }
+            else
+            {
+                dropTimer -= Time.deltaTime;
+            }
+        }
+    }
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        if (gameObject.GetComponent<LockEnemyInPlayfield>().enteredPlayfield == true)
+        {
+            if (col.gameObject.tag == "Boundry")
+            {
+                changeTime = Random.Range(MIN_CHANGE_TIME, MAX_CHANGE_TIME);
+            }
+
+            if (col.gameObject.name == "LeftBoundry")
+            {
+                oldXSpeed = Mathf.Abs(oldXSpeed);
+                randomXSpeed = oldXSpeed;
+            }
+            else if (col.gameObject.name == "RightBoundry")
+            {
+                oldXSpeed = Mathf.Abs(oldXSpeed) * -1;
+                randomXSpeed = oldXSpeed;
+            }
+
+            if (col.gameObject.name == "TopBoundry")
+            {
+                oldYSpeed = Mathf.Abs(oldYSpeed) * -1;
+                randomYSpeed = oldYSpeed;
+            }
+            else if (col.gameObject.name == "BottomBoundry")
+            {
+                oldYSpeed = Mathf.Abs(oldYSpeed);
+                randomYSpeed = oldYSpeed;
+            }
+
+            if (col.gameObject.tag == "Bumper")
+            {
+                changeTime = 0;
+            }
+        }
+    }
+}

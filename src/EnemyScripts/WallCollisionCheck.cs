@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class WallCollisionCheck : MonoBehaviour {
+
+	//Reference for checking if object has collided with a wall
+	public bool wallCollision;
+	
+}

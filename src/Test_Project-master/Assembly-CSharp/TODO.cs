@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TODO : MonoBehaviour
+{
+	public TODO() 
+	{
+    }
+
+}
