@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AwardLifeBasedOnScore : MonoBehaviour {
+
+    public int pointsSinceLastAward;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BombMeterManager : MonoBehaviour {
+
+    public int comboIncrement;
+}

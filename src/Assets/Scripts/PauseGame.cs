@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PauseGame : MonoBehaviour {
+
+    public bool paused;
+    public bool justPaused;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ExpandPlayerExplosion : MonoBehaviour {
+
+    public float maxSize;
+}

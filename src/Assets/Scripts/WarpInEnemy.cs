@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WarpInEnemy : MonoBehaviour {
+
+    public GameObject enemyToLoad;
+}

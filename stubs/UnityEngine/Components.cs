@@ -1,0 +1,246 @@
+// Stand-in for Unity's built-in components the game uses: 2D physics (Rigidbody2D, colliders,
+// Physics2D.Raycast), rendering (SpriteRenderer, Sprite, TextMesh, Camera) and sound (AudioSource,
+// AudioClip). Sounds and texts are reported to the host (UnityEngine.Host.Engine).
+using System.Collections.Generic;
+using UnityEngine.Host;
+
+namespace UnityEngine
+{
+    public enum ForceMode2D { Force, Impulse }
+
+    public sealed class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+        public float mass = 1f;
+        public float gravityScale;
+        public bool isKinematic;
+
+        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
+
+        public void AddForce(Vector2 force, ForceMode2D mode)
+        {
+            velocity = velocity + force / mass * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f);
+        }
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public Vector2 offset;
+        public bool isTrigger = true;
+
+        internal Vector2 Center
+        {
+            get
+            {
+                Vector3 scale = transform.lossyScale;
+                Vector3 position = transform.position;
+                return new Vector2(position.x + offset.x * scale.x, position.y + offset.y * scale.y);
+            }
+        }
+
+        // Axis-aligned box (rotation is ignored); circles answer their enclosing box
+        internal virtual void Box(out Vector2 min, out Vector2 max) { min = max = Center; }
+
+        internal virtual bool Contains(Vector2 point)
+        {
+            Vector2 min, max;
+            Box(out min, out max);
+            return point.x >= min.x && point.x <= max.x && point.y >= min.y && point.y <= max.y;
+        }
+
+        internal static bool Overlap(Collider2D a, Collider2D b)
+        {
+            CircleCollider2D ca = a as CircleCollider2D, cb = b as CircleCollider2D;
+            if (ca != null && cb != null)
+            {
+                float r = ca.WorldRadius + cb.WorldRadius;
+                return (ca.Center - cb.Center).sqrMagnitude <= r * r;
+            }
+            if (ca != null || cb != null)
+            {
+                CircleCollider2D circle = ca ?? cb;
+                Collider2D box = ca != null ? b : a;
+                Vector2 min, max;
+                box.Box(out min, out max);
+                Vector2 c = circle.Center;
+                Vector2 closest = new Vector2(Mathf.Clamp(c.x, min.x, max.x), Mathf.Clamp(c.y, min.y, max.y));
+                return (closest - c).sqrMagnitude <= circle.WorldRadius * circle.WorldRadius;
+            }
+            Vector2 amin, amax, bmin, bmax;
+            a.Box(out amin, out amax);
+            b.Box(out bmin, out bmax);
+            return amin.x <= bmax.x && bmin.x <= amax.x && amin.y <= bmax.y && bmin.y <= amax.y;
+        }
+    }
+
+    public sealed class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1f, 1f);
+
+        internal override void Box(out Vector2 min, out Vector2 max)
+        {
+            Vector3 scale = transform.lossyScale;
+            Vector2 half = new Vector2(Mathf.Abs(size.x * scale.x) / 2f, Mathf.Abs(size.y * scale.y) / 2f);
+            Vector2 c = Center;
+            min = c - half;
+            max = c + half;
+        }
+    }
+
+    public sealed class CircleCollider2D : Collider2D
+    {
+        public float radius = 0.5f;
+
+        internal float WorldRadius
+        {
+            get
+            {
+                Vector3 scale = transform.lossyScale;
+                return radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y));
+            }
+        }
+
+        internal override void Box(out Vector2 min, out Vector2 max)
+        {
+            Vector2 c = Center;
+            float r = WorldRadius;
+            min = new Vector2(c.x - r, c.y - r);
+            max = new Vector2(c.x + r, c.y + r);
+        }
+
+        internal override bool Contains(Vector2 point) { return (point - Center).sqrMagnitude <= WorldRadius * WorldRadius; }
+    }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider;
+
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Vector2 point;
+
+        public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
+    }
+
+    public static class Physics2D
+    {
+        // A ray of no direction hits the first collider that contains its origin; one with a direction
+        // is stepped along for the distance
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
+        {
+            Vector2 step = direction.normalized * 0.05f;
+            float length = step == Vector2.zero ? 0f : Mathf.Min(distance, 100f);
+            for (float travelled = 0f; travelled <= length; travelled += 0.05f)
+            {
+                Vector2 point = origin + step * (travelled / 0.05f);
+                foreach (Collider2D collider in Engine.ActiveColliders())
+                {
+                    if (collider.Contains(point)) return new RaycastHit2D { collider = collider, point = point };
+                }
+            }
+            return new RaycastHit2D();
+        }
+
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
+        {
+            return Raycast(origin, direction, float.PositiveInfinity);
+        }
+    }
+
+    public class Renderer : Component
+    {
+        internal bool visible;
+        public bool enabled = true;
+        public int sortingOrder;
+        public bool isVisible { get { return visible; } }
+    }
+
+    public sealed class Sprite : Object
+    {
+        public Sprite(string name) { this.name = name; }
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX;
+        public bool flipY;
+    }
+
+    public sealed class TextMesh : Component
+    {
+        string textValue;
+
+        public Color color = Color.white;
+
+        public string text
+        {
+            get { return textValue; }
+            set
+            {
+                if (textValue == value) return;
+                textValue = value;
+                Engine.TextChanged(this, value);
+            }
+        }
+    }
+
+    public sealed class AudioClip : Object
+    {
+        public AudioClip(string name) { this.name = name; }
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        bool playing;
+
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool loop;
+        public bool mute;
+        public bool playOnAwake;
+
+        public bool isPlaying { get { return playing; } }
+
+        public void Play()
+        {
+            playing = true;
+            Engine.SoundPlayed(this);
+        }
+
+        public void Stop() { playing = false; }
+
+        public void Pause() { playing = false; }
+
+        public void UnPause() { playing = clip != null; }
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        public float orthographicSize = 5f;
+        public float aspect = 16f / 9f;
+        public bool orthographic = true;
+
+        public static Camera main
+        {
+            get
+            {
+                GameObject go = GameObject.FindGameObjectWithTag("MainCamera");
+                return go != null ? go.GetComponent<Camera>() : null;
+            }
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Vector3 c = transform.position;
+            return new Vector3(c.x + (position.x - 0.5f) * 2f * orthographicSize * aspect, c.y + (position.y - 0.5f) * 2f * orthographicSize, position.z);
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 c = transform.position;
+            return new Vector3((position.x - c.x) / (2f * orthographicSize * aspect) + 0.5f, (position.y - c.y) / (2f * orthographicSize) + 0.5f, position.z);
+        }
+    }
+}
