@@ -193,6 +193,7 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         bool playing;
+        bool paused;
 
         public AudioClip clip;
         public float volume = 1f;
@@ -206,14 +207,24 @@ namespace UnityEngine
         public void Play()
         {
             playing = true;
+            paused = false;
             Engine.SoundPlayed(this);
         }
 
-        public void Stop() { playing = false; }
+        public void Stop() { playing = paused = false; }
 
-        public void Pause() { playing = false; }
+        public void Pause()
+        {
+            paused = playing;
+            playing = false;
+        }
 
-        public void UnPause() { playing = clip != null; }
+        // Only a paused sound goes on
+        public void UnPause()
+        {
+            playing = playing || paused;
+            paused = false;
+        }
     }
 
     public sealed class Camera : Behaviour

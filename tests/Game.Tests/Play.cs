@@ -28,6 +28,16 @@ namespace Game.Tests
             return this;
         }
 
+        public static bool Active(string name)
+        {
+            return Engine.Find(name) != null;
+        }
+
+        public static string Text(string name)
+        {
+            return Engine.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
         public bool Printed(string text)
         {
             return Lines.Exists(line => line.EndsWith(": " + text) || line == text);

@@ -90,7 +90,7 @@ namespace UnityEngine.Host
             {
                 throw new ArgumentException("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
             }
-            foreach (GameObject go in sceneObjects) DestroyNow(go);
+            foreach (GameObject go in sceneObjects.ToArray()) DestroyNow(go);
             sceneObjects.Clear();
             invokes.Clear();
             coroutines.Clear();
@@ -103,7 +103,7 @@ namespace UnityEngine.Host
             finally { building = false; }
             foreach (GameObject go in sceneObjects.ToArray())
             {
-                if (go.activeInHierarchy) Awaken(go);
+                if (ReferenceEquals(go.transform.parentValue, null) && go.activeSelf) Awaken(go);
             }
         }
 
@@ -173,7 +173,7 @@ namespace UnityEngine.Host
 
         internal static void TextChanged(Component text, string value)
         {
-            if (text.gameObject != null && text.gameObject.inScene && !building) Report(text.gameObject.name + " = " + value);
+            if (text.gameObject != null && text.gameObject.inScene && !building) Report(text.gameObject.name + " = " + (value ?? "").Replace("\n", "\\n"));
         }
 
         internal static void SoundPlayed(AudioSource source)
@@ -255,6 +255,17 @@ namespace UnityEngine.Host
         static void Awaken(GameObject go)
         {
             ForEachInHierarchy(go, Awaken);
+            PlayOnAwake(go);
+        }
+
+        static void PlayOnAwake(GameObject go)
+        {
+            if (!go.activeSelf || go.destroyed) return;
+            foreach (AudioSource source in go.GetComponents<AudioSource>())
+            {
+                if (source.playOnAwake && source.enabled && !source.isPlaying) source.Play();
+            }
+            foreach (Transform child in go.transform.children.ToArray()) PlayOnAwake(child.gameObject);
         }
 
         static void Awaken(MonoBehaviour b)
