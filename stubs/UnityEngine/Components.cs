@@ -123,6 +123,8 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        public const int IgnoreRaycastLayer = 2;
+
         // A ray of no direction hits the first collider that contains its origin; one with a direction
         // is stepped along for the distance
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
@@ -134,7 +136,8 @@ namespace UnityEngine
                 Vector2 point = origin + step * (travelled / 0.05f);
                 foreach (Collider2D collider in Engine.ActiveColliders())
                 {
-                    if (collider.Contains(point)) return new RaycastHit2D { collider = collider, point = point };
+                    // Colliders on the Ignore Raycast layer are not hit
+                    if (collider.gameObject.layer != IgnoreRaycastLayer && collider.Contains(point)) return new RaycastHit2D { collider = collider, point = point };
                 }
             }
             return new RaycastHit2D();

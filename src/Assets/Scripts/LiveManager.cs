@@ -30,6 +30,13 @@ public class LiveManager : MonoBehaviour {
             gameOverDisplay.text = "CONGRATULATIONS!\nA WINNER IS MOO!";
         }
 
+        // Save the score when the game ends, if it is the best yet
+        if (gameOver && GetComponent<PointsManager>().totalPoints > CrossData.lastHighScore)
+        {
+            CrossData.lastHighScore = GetComponent<PointsManager>().totalPoints;
+            PlayerPrefs.SetFloat("High Score", CrossData.lastHighScore);
+        }
+
         if(playDeathSound == true)
         {
             audioManager.GetComponent<PlayDeathSound>().playSound = true;

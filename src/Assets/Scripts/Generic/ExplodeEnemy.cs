@@ -31,6 +31,7 @@ public class ExplodeEnemy : MonoBehaviour {
         {
             //create an explosion
             thisExplosion = Instantiate(explosion, transform.position, Quaternion.identity);
+            GameObject.FindGameObjectWithTag("AudioManager").GetComponent<PlayEnemyExplosionSound>().playSound = true;
             //get the explosion ID
             if (gameObject.name == "EnemyBullet(Clone)")
             {

@@ -1,0 +1,126 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Engine = UnityEngine.Host.Engine;
+
+namespace Game.Tests
+{
+    public class GameSceneTests
+    {
+        // The game scene at a level, its first frame run
+        static Play Level(int level)
+        {
+            Play play = new Play("--seed", "7");
+            CrossData.startingLevel = level;
+            CrossData.lastHighScore = 0;
+            return play.Load("GameScene").Do("1");
+        }
+
+        static GameObject[] All(string name)
+        {
+            return Engine.Objects().Where(go => go.name == name && go.activeInHierarchy).ToArray();
+        }
+
+        static GameObject Manager { get { return Engine.Find("GameManager"); } }
+
+        static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
+
+        // An enemy as WarpInEnemy makes it
+        static GameObject Spawn(GameObject prefab, float x, float y)
+        {
+            return Object.Instantiate(prefab, new Vector2(x, y), Quaternion.identity);
+        }
+
+        static GameObject Patroller(float x, float y)
+        {
+            return Spawn(Manager.GetComponent<SpawnEnemy>().enemyPatroller, x, y);
+        }
+
+        [Fact]
+        public void LevelOneShowsItsNumberAndWarpsInTenPatrollers()
+        {
+            Play play = Level(1).Do("400");
+            Assert.True(play.Printed("LevelDisplay = LEVEL 1"));
+            Assert.True(play.Printed("sound EnemySpawnAppear"));
+            Assert.Equal(10, All("EnemyPatroller(Clone)").Length);
+        }
+
+        [Fact]
+        public void ThePlayerMovesWithTheMoveKeys()
+        {
+            Level(1).Do("60", "30 D", "30 W");
+            Assert.InRange(Player.transform.position.x, 2.4f, 2.5f);
+            Assert.InRange(Player.transform.position.y, 2.4f, 2.5f);
+        }
+
+        [Fact]
+        public void AMooingWavePushesAnEnemyAway()
+        {
+            Play play = Level(1);
+            GameObject enemy = Patroller(2f, 0f);
+            play.Do("2", "1 RightArrow", "20");
+            Assert.True(play.Printed("sound Moo"));
+            Assert.True(enemy.GetComponent<PostWaveMovement>().xSpeed > 0f);
+            Assert.True(enemy.transform.position.x > 2.3f);
+        }
+
+        [Fact]
+        public void FartingWorksOnceAtATimeOnlyInTheZoneAndWhileFartsLast()
+        {
+            Play play = Level(1).Do("1 Space", "1", "1 Space", "1");
+            Assert.True(play.Printed("FartsLabel = FARTS: 9"));
+            Assert.False(play.Printed("FartsLabel = FARTS: 8"));
+            Assert.Single(All("PlayerExplosion(Clone)"));
+            play.Do("100");
+            Assert.Empty(All("PlayerExplosion(Clone)"));
+            Manager.GetComponent<BombManager>().bombCount = 0;
+            play.Do("1 Space", "1");
+            Assert.True(play.Printed("sound NoFarts"));
+            Player.transform.position = new Vector3(6f, 3f, 0f);
+            play.Do("2", "1 Space", "1");
+            Assert.True(play.Printed("sound OutOfZone"));
+        }
+
+        [Fact]
+        public void EnemiesCaughtInExplosionsExplodeInAChainWithComboPoints()
+        {
+            Play play = Level(1);
+            Patroller(0.8f, 0f);
+            Patroller(2f, 0f);
+            play.Do("2", "1 Space", "30");
+            Assert.True(play.Printed("PointWorthLabel(Clone) = 25"));
+            Assert.True(play.Printed("PointWorthLabel(Clone) = 50"));
+            Assert.True(play.Printed("ScoreLabel = SCORE: 75"));
+            Assert.True(play.Printed("sound EnemyExplosion1") || play.Printed("sound EnemyExplosion2") || play.Printed("sound EnemyExplosion3"));
+            Assert.Empty(All("EnemyPatroller(Clone)"));
+        }
+
+        [Fact]
+        public void TheFullGasMeterGivesAnExtraFart()
+        {
+            Play play = Level(1);
+            Engine.Find("BombMeter").GetComponent<BombMeterManager>().meterFill = 0.9999f;
+            play.Do("2");
+            Assert.True(play.Printed("FartsLabel = FARTS: 11"));
+            Assert.True(play.Printed("PowerUpDisplay = EXTRA FART!"));
+            Assert.True(Engine.Find("BombMeter").GetComponent<BombMeterManager>().meterFill < 0.1f);
+        }
+
+        [Fact]
+        public void SlowTimeSlowsEnemiesAndRunsOutThenRefills()
+        {
+            Play play = Level(1);
+            GameObject enemy = Patroller(3f, 0f);
+            play.Do("40");
+            Vector2 start = enemy.transform.position;
+            play.Do("60 LeftShift");
+            Assert.True(Manager.GetComponent<TimeManager>().slowedDown);
+            Assert.Equal(0.6f, ((Vector2)enemy.transform.position - start).magnitude, 1);
+            Assert.True(play.Printed("SlowmooLabel = SLOWMOO: 2.0"));
+            play.Do("130 LeftShift");
+            Assert.False(Manager.GetComponent<TimeManager>().slowedDown);
+            play.Do("60");
+            Assert.Equal("SLOWMOO: 1.4", Play.Text("SlowmooLabel"));
+        }
+    }
+}
