@@ -122,5 +122,94 @@ namespace Game.Tests
             play.Do("60");
             Assert.Equal("SLOWMOO: 1.4", Play.Text("SlowmooLabel"));
         }
+    
+
+        [Fact]
+        public void DeathCostsALifeAndTheCowComesBackInvincible()
+        {
+            Play play = Level(1).Do("200");
+            Assert.False(Player.GetComponent<KillPlayer>().invincable);
+            Patroller(Player.transform.position.x, Player.transform.position.y);
+            play.Do("2");
+            Assert.True(play.Printed("sound Death"));
+            Assert.True(play.Printed("LivesDisplay = LIVES: 4"));
+            Assert.Null(Player);
+            play.Do("185");
+            Assert.Equal("Player(Clone)", Player.name);
+            Assert.True(Player.GetComponent<KillPlayer>().invincable);
+        }
+
+        [Fact]
+        public void TheLastDeathEndsTheGameAndSavesTheHighScore()
+        {
+            Play play = Level(1).Do("200");
+            Manager.GetComponent<LiveManager>().numberOfLives = 1;
+            Manager.GetComponent<PointsManager>().totalPoints = 1500;
+            Patroller(Player.transform.position.x, Player.transform.position.y);
+            play.Do("2", "200");
+            Assert.True(play.Printed("GameOverDisplay = GAME OVER!"));
+            Assert.Null(Player);
+            Assert.Equal(1500f, PlayerPrefs.GetFloat("High Score"));
+        }
+
+        [Fact]
+        public void EnoughPointsGiveAnExtraLife()
+        {
+            Play play = Level(1);
+            Manager.GetComponent<AwardLifeBasedOnScore>().pointsSinceLastAward = 4990;
+            Patroller(0.8f, 0f);
+            play.Do("2", "1 Space", "30");
+            Assert.True(play.Printed("PowerUpDisplay = EXTRA LIFE!"));
+            Assert.True(play.Printed("LivesDisplay = LIVES: 6"));
+            Assert.Equal(0, Manager.GetComponent<AwardLifeBasedOnScore>().pointsSinceLastAward);
+        }
+
+        [Fact]
+        public void ClearingLevelOnePaysTheTimeBonusAndStartsLevelTwo()
+        {
+            Play play = Level(1).Do("400");
+            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
+            {
+                Object.Destroy(enemy);
+            }
+            play.Do("5");
+            Assert.True(play.Printed("LevelDisplay = LEVEL 2"));
+            Assert.True(play.Printed("TimeBonusLabel = TIME BONUS: 1500"));
+            Assert.Equal("SCORE: 1500", Play.Text("ScoreLabel"));
+            play.Do("300");
+            Assert.True(GameObject.FindGameObjectsWithTag("Enemy").Length > 0);
+            Assert.InRange(Manager.GetComponent<LevelTimer>().levelTimer, 115f, 120f);
+        }
+
+        [Fact]
+        public void PauseStopsTheGameAndItsMusicUntilPressedAgain()
+        {
+            Play play = Level(1).Do("100");
+            GameObject enemy = Patroller(3f, 3f);
+            play.Do("40", "1 P");
+            Vector3 where = enemy.transform.position;
+            play.Do("60");
+            Assert.True(Manager.GetComponent<PauseGame>().paused);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal(where, enemy.transform.position);
+            Assert.False(Manager.GetComponent<MusicManager>().trackOne.isPlaying);
+            play.Do("1 P", "30");
+            Assert.Equal(1f, Time.timeScale);
+            Assert.NotEqual(where, enemy.transform.position);
+            Assert.True(Manager.GetComponent<MusicManager>().trackOne.isPlaying);
+        }
+
+        [Fact]
+        public void TheDeathChaserComesWhenNoEnemyIsBlownUpAndGoesWhenOneIs()
+        {
+            Play play = Level(1).Do("200", "1800");
+            GameObject chaser = Engine.Find("DeathChaser(Clone)");
+            Assert.NotNull(chaser);
+            Patroller(0.8f, 0f);
+            Player.transform.position = Vector3.zero;
+            chaser.transform.position = new Vector3(-7f, 4f, 0f);
+            play.Do("2", "1 Space", "30");
+            Assert.True(chaser == null);
+        }
     }
 }

@@ -113,6 +113,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void StretchFillChosenInTheMenuReachesTheGameCamera()
+        {
+            Play play = Menu().Do("1 S", "1", "1 Return", "1", "click StretchToggle", "1", "1 Escape", "1");
+            play.Do("1 Return", "1", "1 Return", "2");
+            Assert.True(Engine("Main Camera").GetComponent<UnityEngine.U2D.PixelPerfectCamera>().stretchFill);
+        }
+
+        [Fact]
         public void AKeyButtonTakesTheNextKeyPressedAndSavesIt()
         {
             Play play = Menu().Do("1 S", "1", "1 Return", "1");
