@@ -7,7 +7,7 @@ namespace Example
 {
     public sealed class GamePrefabs
     {
-        public readonly GameObject player, waveVertical, waveHorizontal, playerExplosion, enemyExplosion, pointLabel, debris;
+        public readonly GameObject player, waveVertical, waveHorizontal, pushWave, pullWave, playerExplosion, enemyExplosion, pointLabel, debris;
         public readonly GameObject warpSpawn, spawnTester, mineTester, levelMine, bumper, bigBumper, wormhole, zoneSquare, zoneCircle;
         public readonly GameObject powerUpExtraBomb, powerUpExtraLife, powerUpExplosion, powerUpSlowDownExtension, powerUpBiggerWave, bonusBomb;
         public readonly GameObject enemyBullet, mine, shell, clusterExplosion, enemySpawn, clusterSpawn, deathChaser, roamer;
@@ -42,7 +42,15 @@ namespace Example
             boom.bigExplosion = Sound(playerExplosion, "BigExplosion");
 
             waveVertical = Wave("SinglePushWaveVertical", new Vector2(1.2f, 0.3f));
+            waveVertical.AddComponent<SinglePushEnemies>();
             waveHorizontal = Wave("SinglePushWaveHorizontal", new Vector2(0.3f, 1.2f));
+            waveHorizontal.AddComponent<SinglePushEnemies>();
+
+            // The waves that push every enemy they pass out of the way, or pull them along
+            pushWave = Wave("PushWave", new Vector2(1.2f, 0.3f));
+            pushWave.AddComponent<PushEnemies>();
+            pullWave = Wave("PullWave", new Vector2(1.2f, 0.3f));
+            pullWave.AddComponent<PullEnemies>();
 
             player = Piece("Player", "Player", 0.8f);
             player.AddComponent<Rigidbody2D>();
@@ -110,6 +118,8 @@ namespace Example
             enemyBullet.AddComponent<DestroyOnInvisible>();
 
             mine = Piece("Mine", "Mine", 0.3f);
+            mine.AddComponent<ExplodeEnemy>().explosion = enemyExplosion;
+            mine.GetComponent<ExplodeEnemy>().pointWorthLabel = pointLabel;
             AnimateFlower flower = mine.AddComponent<AnimateFlower>();
             flower.frame1 = mine.GetComponent<SpriteRenderer>().sprite;
             flower.frame2 = new Sprite("Mine2");
@@ -235,7 +245,6 @@ namespace Example
             wave.AddComponent<MoveWave>();
             wave.AddComponent<GrowWave>();
             wave.AddComponent<AssignWaveNumber>();
-            wave.AddComponent<SinglePushEnemies>();
             wave.AddComponent<DestroyOnInvisible>();
             return wave;
         }
@@ -285,7 +294,7 @@ namespace Example
             enemy.AddComponent<GenericEnemyStartFunctions>();
             enemy.AddComponent<AssignEnemyOrderInLayer>();
             enemy.AddComponent<NormalMovementAfterWaveHit>();
-            enemy.AddComponent<ManageEnemyWarp>();
+            if (tag == "Enemy") enemy.AddComponent<ManageEnemyWarp>();
             return enemy;
         }
     }

@@ -101,6 +101,7 @@ namespace Example
             music.trackTwo = Sound(manager, "TrackTwo", true);
             manager.AddComponent<AdjustSoundVolume>();
             manager.AddComponent<CHEATS>();
+            manager.AddComponent<TODO>();
         }
 
         // Left, right, top, bottom

@@ -90,12 +90,12 @@ namespace UnityEngine.Host
             {
                 throw new ArgumentException("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
             }
+            contacts.Clear();
             foreach (GameObject go in sceneObjects.ToArray()) DestroyNow(go);
             sceneObjects.Clear();
             invokes.Clear();
             coroutines.Clear();
             destroys.Clear();
-            contacts.Clear();
             sceneName = name;
             Report("scene " + name);
             building = true;
@@ -400,6 +400,7 @@ namespace UnityEngine.Host
             {
                 Component c = (Component)obj;
                 if (c is Transform) return;
+                if (c is Collider2D) EndContacts((Collider2D)c);
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 return;
@@ -413,6 +414,7 @@ namespace UnityEngine.Host
 
         static void DestroyHierarchy(GameObject go)
         {
+            EndContacts(go);
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
             sceneObjects.Remove(go);
@@ -552,6 +554,24 @@ namespace UnityEngine.Host
                 Collider2D a = pair.Value[0], b = pair.Value[1];
                 if (!a.destroyed && a.gameObject.activeInHierarchy) SendToObject(a.gameObject, "OnTriggerExit2D", b);
                 if (!b.destroyed && b.gameObject.activeInHierarchy) SendToObject(b.gameObject, "OnTriggerExit2D", a);
+            }
+        }
+
+        // As in Unity, a collider that is destroyed ends its contacts then, while it still exists
+        static void EndContacts(GameObject go)
+        {
+            foreach (Collider2D collider in go.GetComponents<Collider2D>()) EndContacts(collider);
+        }
+
+        static void EndContacts(Collider2D collider)
+        {
+            foreach (KeyValuePair<long, Collider2D[]> pair in new List<KeyValuePair<long, Collider2D[]>>(contacts))
+            {
+                Collider2D a = pair.Value[0], b = pair.Value[1];
+                if (a != (object)collider && b != (object)collider) continue;
+                contacts.Remove(pair.Key);
+                Collider2D other = a == (object)collider ? b : a;
+                if (!other.destroyed && other.gameObject.activeInHierarchy) SendToObject(other.gameObject, "OnTriggerExit2D", collider);
             }
         }
 
