@@ -13,6 +13,9 @@ namespace Example
             Camera("Main Camera");
             Services();
             Obj("ControlManager").AddComponent<ControlManager>();
+            GameObject steamTest = Obj("SteamTest");
+            steamTest.AddComponent<SteamTest>();
+            steamTest.AddComponent<test>();
 
             GameObject title = Obj("Title");
             title.transform.position = new Vector3(0f, 3f, 0f);

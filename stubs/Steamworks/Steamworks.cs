@@ -1,6 +1,7 @@
 // Stand-in for Steam (Steamworks.NET and the Steam client with its service): one local signed-in
 // user, achievements and leaderboards kept in memory, API calls answered through CallResult<T>
-// when callbacks are run. SteamManager is the scene component that starts it.
+// when callbacks are run. SteamManager is the scene component that starts it. Callbacks are run on
+// the game's own thread, the one that started Steam; RunCallbacks on another thread leaves them to it.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -94,9 +95,15 @@ namespace Steamworks
         static readonly List<KeyValuePair<ulong, object>> completed = new List<KeyValuePair<ulong, object>>();
         internal static readonly Dictionary<ulong, Action<object>> handlers = new Dictionary<ulong, Action<object>>();
 
+        static System.Threading.Thread gameThread;
+
         public static bool Init()
         {
-            lock (gate) initialized = clientRunning;
+            lock (gate)
+            {
+                initialized = clientRunning;
+                gameThread = System.Threading.Thread.CurrentThread;
+            }
             return initialized;
         }
 
@@ -124,6 +131,7 @@ namespace Steamworks
             List<KeyValuePair<Action<object>, object>> due = new List<KeyValuePair<Action<object>, object>>();
             lock (gate)
             {
+                if (System.Threading.Thread.CurrentThread != gameThread) return;
                 foreach (KeyValuePair<ulong, object> call in completed.ToArray())
                 {
                     Action<object> handler;

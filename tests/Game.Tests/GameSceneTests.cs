@@ -1,34 +1,15 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using Engine = UnityEngine.Host.Engine;
+using static Game.Tests.Play;
 
 namespace Game.Tests
 {
     public class GameSceneTests
     {
-        // The game scene at a level, its first frame run
         static Play Level(int level)
         {
-            Play play = new Play("--seed", "7");
-            CrossData.startingLevel = level;
-            CrossData.lastHighScore = 0;
-            return play.Load("GameScene").Do("1");
-        }
-
-        static GameObject[] All(string name)
-        {
-            return Engine.Objects().Where(go => go.name == name && go.activeInHierarchy).ToArray();
-        }
-
-        static GameObject Manager { get { return Engine.Find("GameManager"); } }
-
-        static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
-
-        // An enemy as WarpInEnemy makes it
-        static GameObject Spawn(GameObject prefab, float x, float y)
-        {
-            return Object.Instantiate(prefab, new Vector2(x, y), Quaternion.identity);
+            return Play.Level(level, "7");
         }
 
         static GameObject Patroller(float x, float y)

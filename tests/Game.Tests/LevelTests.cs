@@ -1,7 +1,7 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using Engine = UnityEngine.Host.Engine;
+using static Game.Tests.Play;
 
 namespace Game.Tests
 {
@@ -10,31 +10,15 @@ namespace Game.Tests
     {
         static Play Level(int level)
         {
-            Play play = new Play("--seed", "11");
-            CrossData.startingLevel = level;
-            return play.Load("GameScene").Do("1");
+            return Play.Level(level, "11");
         }
-
-        static GameObject Manager { get { return Engine.Find("GameManager"); } }
 
         static SpawnEnemy Levels { get { return Manager.GetComponent<SpawnEnemy>(); } }
-
-        static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
-
-        static GameObject[] All(string name)
-        {
-            return Engine.Objects().Where(go => go.name == name && go.activeInHierarchy).ToArray();
-        }
 
         // The cow's own invincibility, so that enemies can't end a test early
         static void Invincible(float seconds)
         {
             Player.GetComponent<iFrameManager>().timer = seconds;
-        }
-
-        static GameObject Spawn(GameObject prefab, float x, float y)
-        {
-            return Object.Instantiate(prefab, new Vector2(x, y), Quaternion.identity);
         }
 
         [Theory]

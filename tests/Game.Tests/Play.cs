@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
 
@@ -26,6 +28,30 @@ namespace Game.Tests
         {
             foreach (string command in commands) Example.Program.Execute(command, Lines.Add);
             return this;
+        }
+
+        // The game scene at a level, its first frame run
+        public static Play Level(int level, string seed)
+        {
+            Play play = new Play("--seed", seed);
+            CrossData.startingLevel = level;
+            CrossData.lastHighScore = 0;
+            return play.Load("GameScene").Do("1");
+        }
+
+        public static GameObject Manager { get { return Engine.Find("GameManager"); } }
+
+        public static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
+
+        public static GameObject[] All(string name)
+        {
+            return Engine.Objects().Where(go => go.name == name && go.activeInHierarchy).ToArray();
+        }
+
+        // As the game makes an object from its prefab
+        public static GameObject Spawn(GameObject prefab, float x, float y)
+        {
+            return Object.Instantiate(prefab, new Vector2(x, y), Quaternion.identity);
         }
 
         public static bool Active(string name)

@@ -165,10 +165,13 @@ namespace UnityEngine.Host
             return null;
         }
 
+        static readonly object outputGate = new object();
+
         internal static void Report(string line)
         {
             Action<string> output = Output;
-            if (output != null) output("frame " + frame + ": " + line);
+            if (output == null) return;
+            lock (outputGate) output("frame " + frame + ": " + line);
         }
 
         internal static void TextChanged(Component text, string value)
