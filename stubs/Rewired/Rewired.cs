@@ -31,7 +31,7 @@ namespace Rewired
                 Player player;
                 if (!byId.TryGetValue(playerId, out player))
                 {
-                    player = new Player(playerId);
+                    player = new Player();
                     byId[playerId] = player;
                 }
                 return player;
@@ -55,9 +55,7 @@ namespace Rewired
             { "Explode", new[] { KeyCode.Space } },
         };
 
-        public int id { get; private set; }
-
-        internal Player(int id) { this.id = id; }
+        internal Player() { }
 
         static KeyCode[] Keys(string actionName)
         {

@@ -120,11 +120,6 @@ namespace Steamworks
             }
         }
 
-        public static void Shutdown()
-        {
-            lock (gate) initialized = false;
-        }
-
         // Calls back the CallResults of the calls that have completed
         public static void RunCallbacks()
         {
@@ -218,15 +213,6 @@ namespace Steamworks
                 if (!SteamAPI.initialized) return false;
                 setAchievements.Add(pchName);
                 return true;
-            }
-        }
-
-        public static bool GetAchievement(string pchName, out bool pbAchieved)
-        {
-            lock (SteamAPI.gate)
-            {
-                pbAchieved = setAchievements.Contains(pchName);
-                return SteamAPI.initialized;
             }
         }
 

@@ -6,20 +6,14 @@ using UnityEngine.Host;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
-
     public sealed class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
-        public float gravityScale;
-        public bool isKinematic;
 
-        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
-
-        public void AddForce(Vector2 force, ForceMode2D mode)
+        // A force over one physics step, on a body of mass 1
+        public void AddForce(Vector2 force)
         {
-            velocity = velocity + force / mass * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f);
+            velocity = velocity + force * Time.Step;
         }
     }
 
@@ -115,8 +109,6 @@ namespace UnityEngine
     {
         public Collider2D collider;
 
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Vector2 point;
 
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }
@@ -137,7 +129,7 @@ namespace UnityEngine
                 foreach (Collider2D collider in Engine.ActiveColliders())
                 {
                     // Colliders on the Ignore Raycast layer are not hit
-                    if (collider.gameObject.layer != IgnoreRaycastLayer && collider.Contains(point)) return new RaycastHit2D { collider = collider, point = point };
+                    if (collider.gameObject.layer != IgnoreRaycastLayer && collider.Contains(point)) return new RaycastHit2D { collider = collider };
                 }
             }
             return new RaycastHit2D();
@@ -154,7 +146,6 @@ namespace UnityEngine
         internal bool visible;
         public bool enabled = true;
         public int sortingOrder;
-        public bool isVisible { get { return visible; } }
     }
 
     public sealed class Sprite : Object
@@ -167,7 +158,6 @@ namespace UnityEngine
         public Sprite sprite;
         public Color color = Color.white;
         public bool flipX;
-        public bool flipY;
     }
 
     public sealed class TextMesh : Component
@@ -200,9 +190,7 @@ namespace UnityEngine
 
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake;
 
         public bool isPlaying { get { return playing; } }
@@ -232,9 +220,8 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        public float orthographicSize = 5f;
-        public float aspect = 16f / 9f;
-        public bool orthographic = true;
+        internal float orthographicSize = 5f;
+        internal float aspect = 16f / 9f;
 
         public static Camera main
         {
@@ -249,12 +236,6 @@ namespace UnityEngine
         {
             Vector3 c = transform.position;
             return new Vector3(c.x + (position.x - 0.5f) * 2f * orthographicSize * aspect, c.y + (position.y - 0.5f) * 2f * orthographicSize, position.z);
-        }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 c = transform.position;
-            return new Vector3((position.x - c.x) / (2f * orthographicSize * aspect) + 0.5f, (position.y - c.y) / (2f * orthographicSize) + 0.5f, position.z);
         }
     }
 }

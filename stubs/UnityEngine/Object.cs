@@ -41,14 +41,7 @@ namespace UnityEngine
             return (T)Engine.Clone(original, position, rotation);
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Engine.Clone(original, position, rotation);
-        }
-
-        public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
-
-        public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
+        public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
         public static Object[] FindObjectsOfType(System.Type type) { return Engine.FindObjectsOfType(type); }
 
@@ -93,7 +86,7 @@ namespace UnityEngine
         {
             get
             {
-                Transform parent = transform.parent;
+                Transform parent = transform.parentValue;
                 return activeSelfValue && (ReferenceEquals(parent, null) || parent.gameObject.activeInHierarchy);
             }
         }
@@ -105,8 +98,6 @@ namespace UnityEngine
             activeSelfValue = value;
             Engine.ActiveChanged(this, wasActive);
         }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -131,16 +122,7 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(System.Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
+        internal T[] GetComponents<T>()
         {
             List<T> found = new List<T>();
             foreach (Component c in components)
@@ -182,14 +164,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in Engine.ActiveObjects())
-            {
-                if (go.name == name) return go;
-            }
-            return null;
-        }
     }
 
     public class Component : Object
@@ -207,10 +181,7 @@ namespace UnityEngine
         public string tag { get { return gameObjectValue.tag; } set { gameObjectValue.tag = value; } }
 
         public T GetComponent<T>() { return gameObjectValue.GetComponent<T>(); }
-        public Component GetComponent(System.Type type) { return gameObjectValue.GetComponent(type); }
-        public T[] GetComponents<T>() { return gameObjectValue.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return gameObjectValue.GetComponentInChildren<T>(); }
-        public bool CompareTag(string tag) { return gameObjectValue.tag == tag; }
     }
 
     public class Behaviour : Component
@@ -222,8 +193,6 @@ namespace UnityEngine
             get { return enabledValue; }
             set { enabledValue = value; }
         }
-
-        public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -233,35 +202,16 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
 
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-
-        public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
-
-        public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
+        public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 
         public static void print(object message) { Debug.Log(message); }
     }
 
-    public sealed class Coroutine
+    // A running coroutine: it yields null (next frame) or another routine (run to its end first)
+    internal sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal float waitUntil;
-        internal bool done;
-    }
-
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
     public enum Space { World, Self }
@@ -274,13 +224,7 @@ namespace UnityEngine
         // Local values, relative to the parent
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Quaternion localRotation = Quaternion.identity;
-
-        public Transform parent
-        {
-            get { return parentValue; }
-            set { SetParent(value); }
-        }
+        internal Quaternion localRotation = Quaternion.identity;
 
         public void SetParent(Transform newParent)
         {
@@ -313,7 +257,7 @@ namespace UnityEngine
 
         static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get
             {
@@ -329,12 +273,6 @@ namespace UnityEngine
             set { localRotation = value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
@@ -348,21 +286,16 @@ namespace UnityEngine
             return null;
         }
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
+        // Along the object's own axes
+        public void Translate(Vector3 translation)
         {
-            position = position + (relativeTo == Space.Self ? rotation * translation : translation);
+            position = position + rotation * translation;
         }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
             localRotation = relativeTo == Space.Self ? localRotation * Quaternion.Euler(eulers) : Quaternion.Euler(eulers) * localRotation;
         }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
     }

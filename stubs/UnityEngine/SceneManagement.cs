@@ -3,16 +3,9 @@ using UnityEngine.Host;
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-    }
-
     public static class SceneManager
     {
         // The scene is built at the end of the frame, after the current one is destroyed
         public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
-
-        public static Scene GetActiveScene() { return new Scene { name = Engine.sceneName }; }
     }
 }

@@ -10,15 +10,11 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public const float Step = 1f / 60f;
+        internal const float Step = 1f / 60f;
 
         public static float timeScale = 1f;
-        public static float time { get { return Engine.time; } }
-        public static float unscaledTime { get { return Engine.unscaledTime; } }
         public static float deltaTime { get { return Step * timeScale; } }
         public static float unscaledDeltaTime { get { return Step; } }
-        public static float fixedDeltaTime { get { return Step; } }
-        public static int frameCount { get { return Engine.frame; } }
     }
 
     public static class Input
@@ -26,8 +22,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return Engine.held.Contains(key); }
 
         public static bool GetKeyDown(KeyCode key) { return Engine.held.Contains(key) && !Engine.previouslyHeld.Contains(key); }
-
-        public static bool GetKeyUp(KeyCode key) { return !Engine.held.Contains(key) && Engine.previouslyHeld.Contains(key); }
 
         // The Input Manager's default buttons
         public static bool GetButtonDown(string buttonName)
@@ -40,27 +34,16 @@ namespace UnityEngine
                 default: throw new System.ArgumentException("Input Button " + buttonName + " is not setup.");
             }
         }
-
-        public static bool anyKeyDown
-        {
-            get
-            {
-                foreach (KeyCode key in Engine.held) if (!Engine.previouslyHeld.Contains(key)) return true;
-                return false;
-            }
-        }
     }
 
-    public enum EventType { KeyDown, KeyUp, Repaint, Layout }
-
+    // The GUI event of a frame: the key pressed in it, or none
     public sealed class Event
     {
-        public EventType type = EventType.Repaint;
         public KeyCode keyCode = KeyCode.None;
 
         public static Event current { get; internal set; }
 
-        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
+        public bool isKey { get { return keyCode != KeyCode.None; } }
     }
 
     public static class PlayerPrefs
@@ -127,25 +110,11 @@ namespace UnityEngine
             return values.TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
         }
 
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            values.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
     }
 
     public static class Debug
     {
         public static void Log(object message) { Engine.Report(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log(message); }
     }
 
@@ -162,20 +131,6 @@ namespace UnityEngine
 
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class SerializeField : System.Attribute { }
-
-    [System.AttributeUsage(System.AttributeTargets.Field)]
-    public class PropertyAttribute : System.Attribute { }
-
-    public sealed class SpaceAttribute : PropertyAttribute
-    {
-        public SpaceAttribute() { }
-        public SpaceAttribute(float height) { }
-    }
-
-    public sealed class HeaderAttribute : PropertyAttribute
-    {
-        public HeaderAttribute(string header) { }
-    }
 
     public enum KeyCode
     {

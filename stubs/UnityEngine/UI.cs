@@ -14,7 +14,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke()
         {
@@ -27,7 +26,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke(T0 arg0)
         {
@@ -38,17 +36,11 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
-    public class Selectable : Behaviour
-    {
-        public bool interactable = true;
-    }
-
     public class Text : Behaviour
     {
         string textValue;
 
         public Color color = Color.white;
-        public int fontSize = 14;
 
         public string text
         {
@@ -62,29 +54,28 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable
+    public class Button : Behaviour
     {
         public class ButtonClickedEvent : UnityEvent { }
 
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Slider : Selectable
+    public class Slider : Behaviour
     {
         public class SliderEvent : UnityEvent<float> { }
 
         float valueField;
 
-        public float minValue = 0f;
-        public float maxValue = 1f;
         public SliderEvent onValueChanged = new SliderEvent();
 
+        // From 0 to 1, as the options' sliders are set up
         public float value
         {
             get { return valueField; }
             set
             {
-                float clamped = Mathf.Clamp(value, minValue, maxValue);
+                float clamped = Mathf.Clamp(value, 0f, 1f);
                 if (clamped == valueField) return;
                 valueField = clamped;
                 onValueChanged.Invoke(clamped);
@@ -92,7 +83,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable
+    public class Toggle : Behaviour
     {
         public class ToggleEvent : UnityEvent<bool> { }
 

@@ -18,19 +18,14 @@ namespace UnityEngine.Host
             public float due;
         }
 
-        class PendingDestroy
-        {
-            public Object target;
-            public float due;
-        }
-
         static readonly List<GameObject> sceneObjects = new List<GameObject>();
         static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
         static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<PendingDestroy> destroys = new List<PendingDestroy>();
+        static readonly List<Object> destroys = new List<Object>();
         static readonly Dictionary<long, Collider2D[]> contacts = new Dictionary<long, Collider2D[]>();
-        static readonly Dictionary<Object, long> ids = new Dictionary<Object, long>();
+        static readonly Dictionary<Object, long> ids = new Dictionary<Object, long>(ReferenceEqualityComparer.Instance);
+        static long lastId;
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> messages = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         static bool building;
@@ -38,11 +33,9 @@ namespace UnityEngine.Host
 
         internal static HashSet<KeyCode> held = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> previouslyHeld = new HashSet<KeyCode>();
-        internal static float time;
-        internal static float unscaledTime;
+        static float time;
 
         public static int frame { get; private set; }
-        public static string sceneName { get; private set; }
         public static bool quit { get; private set; }
 
         // Every line the game reports: texts, sounds, scene loads, logs
@@ -61,10 +54,9 @@ namespace UnityEngine.Host
             ids.Clear();
             held = new HashSet<KeyCode>();
             previouslyHeld = new HashSet<KeyCode>();
-            time = unscaledTime = 0f;
+            time = 0f;
             Time.timeScale = 1f;
             frame = 0;
-            sceneName = null;
             requestedScene = null;
             quit = false;
             Output = null;
@@ -96,7 +88,6 @@ namespace UnityEngine.Host
             invokes.Clear();
             coroutines.Clear();
             destroys.Clear();
-            sceneName = name;
             Report("scene " + name);
             building = true;
             try { builder(); }
@@ -114,7 +105,6 @@ namespace UnityEngine.Host
             frame++;
             previouslyHeld = held;
             held = new HashSet<KeyCode>(keys);
-            unscaledTime += Time.unscaledDeltaTime;
             time += Time.deltaTime;
 
             // Start of behaviours not yet started
@@ -136,7 +126,7 @@ namespace UnityEngine.Host
             {
                 if (!previouslyHeld.Contains(key)) { pressed = key; break; }
             }
-            Event.current = pressed == KeyCode.None ? new Event() : new Event { type = EventType.KeyDown, keyCode = pressed };
+            Event.current = new Event { keyCode = pressed };
             ForEachRunning("OnGUI");
 
             Visibility();
@@ -149,8 +139,6 @@ namespace UnityEngine.Host
                 LoadScene(scene);
             }
         }
-
-        public static void Step(params KeyCode[] keys) { Step((IEnumerable<KeyCode>)keys); }
 
         // Every scene object, active or not, in creation order
         public static GameObject[] Objects() { return sceneObjects.ToArray(); }
@@ -379,20 +367,16 @@ namespace UnityEngine.Host
             return value;
         }
 
-        internal static void Destroy(Object obj, float delay)
+        internal static void Destroy(Object obj)
         {
-            if (ReferenceEquals(obj, null)) return;
-            destroys.Add(new PendingDestroy { target = obj, due = time + delay });
+            if (!ReferenceEquals(obj, null)) destroys.Add(obj);
         }
 
         static void DestroyDue()
         {
-            foreach (PendingDestroy pending in destroys.ToArray())
-            {
-                if (pending.due > time + 1e-6f) continue;
-                destroys.Remove(pending);
-                DestroyNow(pending.target);
-            }
+            Object[] due = destroys.ToArray();
+            destroys.Clear();
+            foreach (Object obj in due) DestroyNow(obj);
         }
 
         static void DestroyNow(Object obj)
@@ -429,16 +413,6 @@ namespace UnityEngine.Host
             invokes.Add(new PendingInvoke { behaviour = b, method = method, due = time + delay });
         }
 
-        internal static void CancelInvoke(MonoBehaviour b, string method)
-        {
-            invokes.RemoveAll(i => i.behaviour == (object)b && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour b, string method)
-        {
-            return invokes.Exists(i => i.behaviour == (object)b && i.method == method);
-        }
-
         static void RunInvokes()
         {
             foreach (PendingInvoke pending in invokes.ToArray())
@@ -449,42 +423,21 @@ namespace UnityEngine.Host
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine)
+        internal static void StartCoroutine(MonoBehaviour b, IEnumerator routine)
         {
             Coroutine co = new Coroutine { owner = b };
             co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
-            return co;
         }
 
-        internal static void StopCoroutine(Coroutine co)
-        {
-            if (co == null) return;
-            co.done = true;
-            coroutines.Remove(co);
-        }
-
-        internal static void StopAllCoroutines(MonoBehaviour b)
-        {
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (co.owner == (object)b) StopCoroutine(co);
-            }
-        }
-
+        // Coroutines stop with their object
         static void RunCoroutines()
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.done) continue;
-                if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy)
-                {
-                    StopCoroutine(co);
-                    continue;
-                }
-                if (co.waitUntil > time + 1e-6f) continue;
-                Advance(co);
+                if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) coroutines.Remove(co);
+                else Advance(co);
             }
         }
 
@@ -499,7 +452,7 @@ namespace UnityEngine.Host
                 catch (Exception e)
                 {
                     ReportError(co.owner, "coroutine", e);
-                    StopCoroutine(co);
+                    coroutines.Remove(co);
                     return;
                 }
                 if (!more)
@@ -507,18 +460,10 @@ namespace UnityEngine.Host
                     co.stack.Pop();
                     continue;
                 }
-                object yielded = top.Current;
-                IEnumerator nested = yielded as IEnumerator;
-                if (nested != null)
-                {
-                    co.stack.Push(nested);
-                    continue;
-                }
-                WaitForSeconds wait = yielded as WaitForSeconds;
-                co.waitUntil = wait != null ? time + wait.seconds : 0f;
-                return;
+                IEnumerator nested = top.Current as IEnumerator;
+                if (nested == null) return;
+                co.stack.Push(nested);
             }
-            co.done = true;
             coroutines.Remove(co);
         }
 
@@ -568,6 +513,7 @@ namespace UnityEngine.Host
 
         static void EndContacts(Collider2D collider)
         {
+            ids.Remove(collider);
             foreach (KeyValuePair<long, Collider2D[]> pair in new List<KeyValuePair<long, Collider2D[]>>(contacts))
             {
                 Collider2D a = pair.Value[0], b = pair.Value[1];
@@ -583,7 +529,7 @@ namespace UnityEngine.Host
             long id;
             if (!ids.TryGetValue(o, out id))
             {
-                id = ids.Count + 1;
+                id = ++lastId;
                 ids[o] = id;
             }
             return id;
