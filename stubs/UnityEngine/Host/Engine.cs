@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine.Host
 {
@@ -153,13 +152,10 @@ namespace UnityEngine.Host
             return null;
         }
 
-        static readonly object outputGate = new object();
-
         internal static void Report(string line)
         {
             Action<string> output = Output;
-            if (output == null) return;
-            lock (outputGate) output("frame " + frame + ": " + line);
+            if (output != null) output("frame " + frame + ": " + line);
         }
 
         internal static void TextChanged(Component text, string value)
