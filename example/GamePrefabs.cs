@@ -53,6 +53,7 @@ namespace Example
             pullWave.AddComponent<PullEnemies>();
 
             player = Piece("Player", "Player", 0.8f);
+            player.GetComponent<Collider2D>().isTrigger = false;
             player.AddComponent<Rigidbody2D>();
             player.AddComponent<MovePlayer>();
             FireWave fire = player.AddComponent<FireWave>();

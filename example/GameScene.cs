@@ -10,6 +10,8 @@ namespace Example
         // The arena's inside: the camera's view, orthographic size 5 at 16:9
         const float ArenaX = 8.89f;
         const float ArenaY = 5f;
+        // The playfield's top, below the power-up status icons at y = 5
+        const float ArenaTop = 4.5f;
 
         static void GameScene()
         {
@@ -19,7 +21,7 @@ namespace Example
 
             GamePrefabs prefabs = new GamePrefabs();
 
-            // Walls: solid ones bounce enemies, warp ones (levels 30 to 44) carry them across
+            // Walls: solid ones bounce enemies, warp ones (levels 30 to 44) carry them across; both stop the cow
             GameObject[] walls = Walls("", true);
             GameObject[] warpWalls = Walls("Warp", false);
 
@@ -108,13 +110,15 @@ namespace Example
         static GameObject[] Walls(string kind, bool active)
         {
             string[] sides = { "Left", "Right", "Top", "Bottom" };
-            Vector2[] centres = { new Vector2(-ArenaX - 0.5f, 0f), new Vector2(ArenaX + 0.5f, 0f), new Vector2(0f, ArenaY + 0.5f), new Vector2(0f, -ArenaY - 0.5f) };
+            Vector2[] centres = { new Vector2(-ArenaX - 0.5f, 0f), new Vector2(ArenaX + 0.5f, 0f), new Vector2(0f, ArenaTop + 0.5f), new Vector2(0f, -ArenaY - 0.5f) };
             GameObject[] walls = new GameObject[4];
             for (int i = 0; i < 4; i++)
             {
                 walls[i] = Obj(sides[i] + (kind == "" ? "Boundry" : "WarpWall"), null, "Boundry", active);
                 walls[i].transform.position = centres[i];
-                walls[i].AddComponent<BoxCollider2D>().size = i < 2 ? new Vector2(1f, ArenaY * 2f + 2f) : new Vector2(ArenaX * 2f + 2f, 1f);
+                BoxCollider2D wall = walls[i].AddComponent<BoxCollider2D>();
+                wall.size = i < 2 ? new Vector2(1f, ArenaY * 2f + 2f) : new Vector2(ArenaX * 2f + 2f, 1f);
+                wall.isTrigger = false;
             }
             return walls;
         }

@@ -142,6 +142,34 @@ namespace Game.Tests
             Assert.True(enemy.GetComponent<Collider2D>().enabled);
         }
 
+        [Fact]
+        public void TheSolidAndTheWarpWallsKeepTheCowInTheArena()
+        {
+            foreach (int level in new[] { 1, 30 })
+            {
+                Play play = Level(level).Do("60");
+                Invincible(60f);
+                play.Do("300 D W");
+                Assert.InRange(Player.transform.position.x, 8f, 8.49f);
+                Assert.InRange(Player.transform.position.y, 3.6f, 4.1f);
+                play.Do("300 A S");
+                Assert.InRange(Player.transform.position.x, -8.49f, -8f);
+                Assert.InRange(Player.transform.position.y, -4.6f, -4.2f);
+            }
+        }
+
+        [Fact]
+        public void TheCowHeldAgainstTheTopWallDoesNotTakeAStatusIcon()
+        {
+            Play play = Level(1).Do("60");
+            Invincible(60f);
+            Spawn(Manager.GetComponent<PowerUpManager>().explosionPowerUp, 0f, 0f);
+            play.Do("3");
+            Player.transform.position = new Vector3(-1f, 3f, 0f);
+            play.Do("120 W");
+            Assert.Single(play.Lines, line => line.EndsWith(": sound PowerUp"));
+        }
+
         [Theory]
         [InlineData("extraBomb", "EXTRA FART!")]
         [InlineData("extraLife", "EXTRA LIFE!")]

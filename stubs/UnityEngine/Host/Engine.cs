@@ -470,7 +470,9 @@ namespace UnityEngine.Host
                 Rigidbody2D body = go.GetComponent<Rigidbody2D>();
                 if (body != null && body.velocity != Vector2.zero)
                 {
-                    go.transform.position = go.transform.position + (Vector3)(body.velocity * Time.deltaTime);
+                    Vector2 step = body.velocity * Time.deltaTime;
+                    Move(go, new Vector3(step.x, 0f, 0f));
+                    Move(go, new Vector3(0f, step.y, 0f));
                 }
             }
 
@@ -481,7 +483,7 @@ namespace UnityEngine.Host
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject || !Collider2D.Overlap(a, b)) continue;
+                    if (a.gameObject == b.gameObject || (!a.isTrigger && !b.isTrigger) || !Collider2D.Overlap(a, b)) continue;
                     long key = PairKey(a, b);
                     touching.Add(key);
                     bool entered = !contacts.ContainsKey(key);
@@ -498,6 +500,30 @@ namespace UnityEngine.Host
                 Collider2D a = pair.Value[0], b = pair.Value[1];
                 if (!a.destroyed && a.gameObject.activeInHierarchy) SendToObject(a.gameObject, "OnTriggerExit2D", b);
                 if (!b.destroyed && b.gameObject.activeInHierarchy) SendToObject(b.gameObject, "OnTriggerExit2D", a);
+            }
+        }
+
+        // A body with a solid collider takes no step into a solid collider of an object without a body,
+        // one axis at a time, so that it slides along a wall it is held against
+        static void Move(GameObject go, Vector3 step)
+        {
+            List<Collider2D[]> overlapping = new List<Collider2D[]>();
+            List<Collider2D[]> pairs = new List<Collider2D[]>();
+            foreach (Collider2D own in go.GetComponents<Collider2D>())
+            {
+                if (!own.enabled || own.isTrigger) continue;
+                foreach (Collider2D wall in ActiveColliders())
+                {
+                    if (wall.isTrigger || wall.gameObject == go || wall.GetComponent<Rigidbody2D>() != null) continue;
+                    pairs.Add(new[] { own, wall });
+                    if (Collider2D.Overlap(own, wall)) overlapping.Add(pairs[pairs.Count - 1]);
+                }
+            }
+            Vector3 from = go.transform.position;
+            go.transform.position = from + step;
+            foreach (Collider2D[] pair in pairs)
+            {
+                if (!overlapping.Contains(pair) && Collider2D.Overlap(pair[0], pair[1])) go.transform.position = from;
             }
         }
 

@@ -6,7 +6,7 @@ public class ManageEnemyWarp : MonoBehaviour {
     private GameObject gameManager;
     //where an enemy that warps comes back in: just inside the opposite wall
     private const float WARP_X = 8.2f;
-    private const float WARP_Y = 4.3f;
+    private const float WARP_Y = 4.1f;
 	// Use this for initialization
 	void Start () {
         gameManager = GameObject.FindGameObjectWithTag("GameManager");
