@@ -507,24 +507,20 @@ namespace UnityEngine.Host
         // one axis at a time, so that it slides along a wall it is held against
         static void Move(GameObject go, Vector3 step)
         {
-            List<Collider2D[]> overlapping = new List<Collider2D[]>();
-            List<Collider2D[]> pairs = new List<Collider2D[]>();
+            // Walls it already overlaps (put there by a script) do not hold it
+            List<Collider2D[]> clear = new List<Collider2D[]>();
             foreach (Collider2D own in go.GetComponents<Collider2D>())
             {
                 if (!own.enabled || own.isTrigger) continue;
                 foreach (Collider2D wall in ActiveColliders())
                 {
                     if (wall.isTrigger || wall.gameObject == go || wall.GetComponent<Rigidbody2D>() != null) continue;
-                    pairs.Add(new[] { own, wall });
-                    if (Collider2D.Overlap(own, wall)) overlapping.Add(pairs[pairs.Count - 1]);
+                    if (!Collider2D.Overlap(own, wall)) clear.Add(new[] { own, wall });
                 }
             }
             Vector3 from = go.transform.position;
             go.transform.position = from + step;
-            foreach (Collider2D[] pair in pairs)
-            {
-                if (!overlapping.Contains(pair) && Collider2D.Overlap(pair[0], pair[1])) go.transform.position = from;
-            }
+            if (clear.Exists(pair => Collider2D.Overlap(pair[0], pair[1]))) go.transform.position = from;
         }
 
         // As in Unity, a collider that is destroyed ends its contacts then, while it still exists
