@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using Engine = UnityEngine.Host.Engine;
@@ -92,6 +93,34 @@ namespace Game.Tests
             Assert.True(enemy.GetComponent<BounceOffBumper>().beenBumped);
             play.Do("20");
             Assert.True(enemy.transform.position.x > 1.7f);
+        }
+
+        // The big bumper with the cow below it, and the four small ones around her
+        [Theory]
+        [InlineData(5)]
+        [InlineData(10)]
+        public void EnemiesWarpInClearOfTheCowsStartAndTheBumpers(int level)
+        {
+            Play play = Play.Level(level, "4");
+            Invincible(60f);
+            Vector2 start = Player.transform.position;
+            List<Vector2> spots = new List<Vector2>();
+            for (int frame = 0; frame < 240; frame++)
+            {
+                spots.Add(new Vector2(Levels.testSpawnXPos, Levels.testSpawnYPos));
+                play.Do("1");
+            }
+            GameObject[] bumpers = GameObject.FindGameObjectsWithTag("Bumper");
+            Assert.NotEmpty(bumpers);
+            foreach (Vector2 spot in spots)
+            {
+                Assert.True((spot - start).magnitude > .6f, "a spot at the cow's start " + spot);
+                foreach (GameObject bumper in bumpers)
+                {
+                    float reach = bumper.GetComponent<CircleCollider2D>().radius * bumper.transform.localScale.x + .8f;
+                    Assert.True((spot - (Vector2)bumper.transform.position).magnitude > reach, "a spot at a bumper " + spot);
+                }
+            }
         }
 
         [Fact]

@@ -286,7 +286,7 @@ public class SpawnEnemy : MonoBehaviour {
 				do {					
 					testSpawnXPos = Random.Range (-maxXpos, maxXpos);
 					testSpawnYPos = Random.Range (-maxYpos, maxYpos);
-				} while (testSpawnXPos > -.7 && testSpawnXPos < .7 && testSpawnYPos > -3.4 && testSpawnYPos < -2.15 && testSpawnXPos < 2.3 && testSpawnXPos > -2.3 && testSpawnYPos < 2.15 && testSpawnYPos > -2.15);
+				} while (testSpawnXPos > -.7 && testSpawnXPos < .7 && testSpawnYPos > -3.4 && testSpawnYPos < -2.15 || testSpawnXPos < 2.3 && testSpawnXPos > -2.3 && testSpawnYPos < 2.15 && testSpawnYPos > -2.15);
 			} else if (GetComponent<SpawnEnemy> ().levelNumber >= 10 && GetComponent<SpawnEnemy> ().levelNumber <= 14
 				|| (GetComponent<SpawnEnemy> ().levelNumber >= 25 && GetComponent<SpawnEnemy> ().levelNumber <= 29
 					|| GetComponent<SpawnEnemy> ().levelNumber >= 40 && GetComponent<SpawnEnemy> ().levelNumber <= 44)) {
@@ -298,10 +298,10 @@ public class SpawnEnemy : MonoBehaviour {
 
 				} while (testSpawnXPos > -.7 && testSpawnXPos < .7 
 					&& testSpawnYPos > -.7 && testSpawnYPos < .7
-					&& (testSpawnXPos > -6 && testSpawnXPos < -3 && testSpawnYPos > -1.4 && testSpawnYPos < -1.4)
-					&& (testSpawnXPos < 6 && testSpawnXPos > 3 && testSpawnYPos > -1.4 && testSpawnYPos < -1.4)
-					&& (testSpawnXPos < 1.5 && testSpawnXPos > -1.5 && testSpawnYPos > -3.5 && testSpawnYPos < -.75)
-					&& (testSpawnXPos < 1.5 && testSpawnXPos > -1.5 && testSpawnYPos > .75 && testSpawnYPos < 3.5));
+					|| (testSpawnXPos > -6 && testSpawnXPos < -3 && testSpawnYPos > -1.4 && testSpawnYPos < 1.4)
+					|| (testSpawnXPos < 6 && testSpawnXPos > 3 && testSpawnYPos > -1.4 && testSpawnYPos < 1.4)
+					|| (testSpawnXPos < 1.5 && testSpawnXPos > -1.5 && testSpawnYPos > -3.5 && testSpawnYPos < -.75)
+					|| (testSpawnXPos < 1.5 && testSpawnXPos > -1.5 && testSpawnYPos > .75 && testSpawnYPos < 3.5));
 			} 
 
 			lastTestSpawn = Instantiate (testSpawn, new Vector2 (testSpawnXPos, testSpawnYPos), Quaternion.identity) as GameObject;
