@@ -138,6 +138,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LevelTwentyFivesWormholesAreMadeOnceAndMoveWhileItSpawns()
+        {
+            Play play = Level(25).Do("30");
+            GameObject[] wormholes = GameObject.FindGameObjectsWithTag("Wormhole");
+            Assert.Equal(2, wormholes.Length);
+            Vector3 start = wormholes[0].transform.position;
+            play.Do("60");
+            Assert.True(wormholes[0] != null);
+            Assert.NotEqual(start, wormholes[0].transform.position);
+        }
+
+        [Fact]
         public void LevelMinesArmAfterAWhileAndThenKill()
         {
             Play play = Level(2);

@@ -1998,25 +1998,27 @@ public class SpawnEnemy : MonoBehaviour {
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
 			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
 			
-			GameObject[] wormholes = GameObject.FindGameObjectsWithTag ("Wormhole");
+			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
+				GameObject[] wormholes = GameObject.FindGameObjectsWithTag ("Wormhole");
 			
-			for (int i = 0; i < wormholes.Length; i++) {
-				if (wormholes[i].gameObject.name == "Wormhole(Clone)") {
-					Destroy (wormholes[i].gameObject);
+				for (int i = 0; i < wormholes.Length; i++) {
+					if (wormholes[i].gameObject.name == "Wormhole(Clone)") {
+						Destroy (wormholes[i].gameObject);
+					}
 				}
+			
+				lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().movingUp = true;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().downTarget = -wormVertTarget;
+			
+				lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().movingDown = true;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
+				lastWormhole.GetComponent<WormHoleBehaviour> ().downTarget = -wormVertTarget;				
 			}
-			
-			lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity) as GameObject;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().movingUp = true;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().downTarget = -wormVertTarget;
-			
-			lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity) as GameObject;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().movingDown = true;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
-			lastWormhole.GetComponent<WormHoleBehaviour> ().downTarget = -wormVertTarget;				
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] bumpers = GameObject.FindGameObjectsWithTag ("Bumper");
