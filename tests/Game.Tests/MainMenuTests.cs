@@ -100,22 +100,22 @@ namespace Game.Tests
         [Fact]
         public void FartSoundsAndStretchFillTogglesAreSaved()
         {
-            Play play = new Play();
-            PlayerPrefs.SetInt("Farts On", 1);
-            play.Load().Do("2", "1 S", "1", "1 Return", "1");
+            Play play = Menu().Do("1 S", "1", "1 Return", "1");
             Assert.True(Engine("FartsToggle").GetComponent<Toggle>().isOn);
-            Assert.False(Engine("StretchToggle").GetComponent<Toggle>().isOn);
+            Assert.True(Engine("StretchToggle").GetComponent<Toggle>().isOn);
             play.Do("click FartsToggle", "click StretchToggle", "1");
             Assert.Equal(0, PlayerPrefs.GetInt("Farts On"));
-            Assert.Equal(1, PlayerPrefs.GetInt("Stretch On"));
+            Assert.Equal(0, PlayerPrefs.GetInt("Stretch On"));
             Assert.False(CrossData.fartsOn);
-            Assert.True(CrossData.stretchOn);
+            Assert.False(CrossData.stretchOn);
         }
 
         [Fact]
         public void StretchFillChosenInTheMenuReachesTheGameCamera()
         {
-            Play play = Menu().Do("1 S", "1", "1 Return", "1", "click StretchToggle", "1", "1 Escape", "1");
+            Play play = new Play();
+            PlayerPrefs.SetInt("Stretch On", 0);
+            play.Load().Do("2", "1 S", "1", "1 Return", "1", "click StretchToggle", "1", "1 Escape", "1");
             play.Do("1 Return", "1", "1 Return", "2");
             Assert.True(Engine("Main Camera").GetComponent<UnityEngine.U2D.PixelPerfectCamera>().stretchFill);
         }

@@ -11,7 +11,7 @@ public class ToggleFartSounds : MonoBehaviour
 
         PlayerPrefs.GetInt("Farts On", 1);
 
-        if (PlayerPrefs.GetInt("Farts On") == 1)
+        if (PlayerPrefs.GetInt("Farts On", 1) == 1)
         {
             CrossData.fartsOn = true;
 

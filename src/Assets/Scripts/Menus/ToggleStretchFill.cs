@@ -11,7 +11,7 @@ public class ToggleStretchFill : MonoBehaviour
 
         PlayerPrefs.GetInt("Stretch On", 1);
 
-        if (PlayerPrefs.GetInt("Stretch On") == 1)
+        if (PlayerPrefs.GetInt("Stretch On", 1) == 1)
         {
             CrossData.stretchOn = true;
 
