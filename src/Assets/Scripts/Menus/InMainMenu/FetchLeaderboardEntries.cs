@@ -23,6 +23,7 @@ public class FetchLeaderboardEntries : MonoBehaviour
         {
             if (result.resultCode == ESL_ResultCode.Success)
             {
+                currentScoresString = null;
                 for (int i = 0; i < result.GlobalEntries.Count; i++)
                 {
                     currentScoresString = currentScoresString + "Entry " + (i + 1) + " : " + result.GlobalEntries[i].PlayerName + " - " + result.GlobalEntries[i].Score + "\n";
