@@ -304,23 +304,23 @@ public class SpawnEnemy : MonoBehaviour {
 					|| (testSpawnXPos < 1.5 && testSpawnXPos > -1.5 && testSpawnYPos > .75 && testSpawnYPos < 3.5));
 			} 
 
-			lastTestSpawn = Instantiate (testSpawn, new Vector2 (testSpawnXPos, testSpawnYPos), Quaternion.identity) as GameObject;
+			lastTestSpawn = Instantiate (testSpawn, new Vector2 (testSpawnXPos, testSpawnYPos), Quaternion.identity);
 		}
 	}
 
 	void moveInEnemy(GameObject enemyToLoad, float startingDirection){
 		
 		if(startingDirection == LEFT_START){
-			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (startingDirection, Random.Range(-MAX_Y, MAX_Y)), Quaternion.identity) as GameObject;
+			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (startingDirection, Random.Range(-MAX_Y, MAX_Y)), Quaternion.identity);
 			lastSpawnedEnemy.GetComponent<MoveEnemyIntoArena>().movementDirection = "right";
 		}else if(startingDirection == RIGHT_START){
-			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (startingDirection, Random.Range(-MAX_Y, MAX_Y)), Quaternion.identity) as GameObject;
+			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (startingDirection, Random.Range(-MAX_Y, MAX_Y)), Quaternion.identity);
 			lastSpawnedEnemy.GetComponent<MoveEnemyIntoArena>().movementDirection = "left";
 		}else if(startingDirection == TOP_START){
-			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (Random.Range(-MAX_X, MAX_X), startingDirection), Quaternion.identity) as GameObject;
+			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (Random.Range(-MAX_X, MAX_X), startingDirection), Quaternion.identity);
 			lastSpawnedEnemy.GetComponent<MoveEnemyIntoArena>().movementDirection = "up";
 		}else if(startingDirection == BOTTOM_START){
-			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (Random.Range(-MAX_X, MAX_X), startingDirection), Quaternion.identity) as GameObject;
+			lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (Random.Range(-MAX_X, MAX_X), startingDirection), Quaternion.identity);
 			lastSpawnedEnemy.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
 		}
 
@@ -329,7 +329,7 @@ public class SpawnEnemy : MonoBehaviour {
 	}
 
 	void WarpInEnemy(GameObject enemyToLoad){
-		lastSpawnedEnemy = Instantiate (warpInEnemy, new Vector2 (xPos, yPos), Quaternion.identity) as GameObject;
+		lastSpawnedEnemy = Instantiate (warpInEnemy, new Vector2 (xPos, yPos), Quaternion.identity);
 		lastSpawnedEnemy.GetComponent<WarpInEnemy> ().enemyToLoad = enemyToLoad;
 		readyForSpawn = false;
 		enemiesSpawnedThisWave++;
@@ -346,7 +346,7 @@ public class SpawnEnemy : MonoBehaviour {
 			mineTestSpawnYPos *= rnd;			
 
 			if (oneTestMine == null) {
-				oneTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity) as GameObject;
+				oneTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity);
 			}
 
 			if (oneTestMine.GetComponent<CheckSpawnSpot> ().spawnIsClear) {
@@ -361,7 +361,7 @@ public class SpawnEnemy : MonoBehaviour {
 			mineTestSpawnYPos *= rnd;
 
 			if (twoTestMine == null) {
-				twoTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity) as GameObject;
+				twoTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity);
 			}
 
 			if (twoTestMine.GetComponent<CheckSpawnSpot> ().spawnIsClear) {
@@ -377,7 +377,7 @@ public class SpawnEnemy : MonoBehaviour {
 			mineTestSpawnYPos *= rnd;
 
 			if (threeTestMine == null) {
-				threeTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity) as GameObject;
+				threeTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity);
 			}
 
 			if (threeTestMine.GetComponent<CheckSpawnSpot> ().spawnIsClear) {
@@ -393,7 +393,7 @@ public class SpawnEnemy : MonoBehaviour {
 			mineTestSpawnYPos *= rnd;
 
 			if (fourTestMine == null) {
-				fourTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity) as GameObject;
+				fourTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity);
 			}
 
 			if (fourTestMine.GetComponent<CheckSpawnSpot> ().spawnIsClear) {
@@ -409,7 +409,7 @@ public class SpawnEnemy : MonoBehaviour {
 			mineTestSpawnYPos *= rnd;
 
 			if (fiveTestMine == null) {
-				fiveTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity) as GameObject;
+				fiveTestMine = Instantiate (mineTestSpawn, new Vector2 (mineTestSpawnXPos, mineTestSpawnYPos), Quaternion.identity);
 			}
 
 			if (fiveTestMine.GetComponent<CheckSpawnSpot> ().spawnIsClear) {
@@ -686,7 +686,7 @@ public class SpawnEnemy : MonoBehaviour {
 			GetComponent<AchievementManager> ().Level5Achievement ();
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity) as GameObject;
+				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity);
 
 			}
 			
@@ -985,7 +985,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
-			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
+			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity);
 
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] bumpers = GameObject.FindGameObjectsWithTag ("Bumper");
@@ -997,22 +997,22 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
@@ -1309,7 +1309,7 @@ public class SpawnEnemy : MonoBehaviour {
 			GetComponent<AchievementManager> ().Level15Achievement ();
 
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
-			GameObject explosionZone = Instantiate (explosionZoneSquare, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
+			GameObject explosionZone = Instantiate (explosionZoneSquare, new Vector3 (0f, 0f), Quaternion.identity);
 
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] bumpers = GameObject.FindGameObjectsWithTag ("Bumper");
@@ -1329,7 +1329,7 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity) as GameObject;
+					lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity);
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingUp = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
@@ -1338,7 +1338,7 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity) as GameObject;
+					lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity);
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingDown = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
@@ -1347,7 +1347,7 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastWormhole = Instantiate (wormHole, new Vector2 (0f, wormHoleY), Quaternion.identity) as GameObject;
+					lastWormhole = Instantiate (wormHole, new Vector2 (0f, wormHoleY), Quaternion.identity);
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingRight = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().leftTarget = -wormHorzTarget;
@@ -1356,7 +1356,7 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastWormhole = Instantiate (wormHole, new Vector2 (0f, -wormHoleY), Quaternion.identity) as GameObject;
+					lastWormhole = Instantiate (wormHole, new Vector2 (0f, -wormHoleY), Quaternion.identity);
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().movingLeft = true;
 					lastWormhole.GetComponent<WormHoleBehaviour> ().leftTarget = -wormHorzTarget;
@@ -1660,7 +1660,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity) as GameObject;
+				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity);
 
 			}					
 			
@@ -1686,7 +1686,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingUp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
@@ -1695,7 +1695,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingDown = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
@@ -1704,7 +1704,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastWormhole = Instantiate (wormHole, new Vector2 (0f, wormHoleY), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (0f, wormHoleY), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingRight = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().leftTarget = -wormHorzTarget;
@@ -1713,7 +1713,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastWormhole = Instantiate (wormHole, new Vector2 (0f, -wormHoleY), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (0f, -wormHoleY), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingLeft = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().leftTarget = -wormHorzTarget;
@@ -1996,7 +1996,7 @@ public class SpawnEnemy : MonoBehaviour {
 			GetComponent<AchievementManager> ().Level25Achievement ();
 
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
-			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
+			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity);
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] wormholes = GameObject.FindGameObjectsWithTag ("Wormhole");
@@ -2007,13 +2007,13 @@ public class SpawnEnemy : MonoBehaviour {
 					}
 				}
 			
-				lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (-wormHoleX, 0f), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingUp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().downTarget = -wormVertTarget;
 			
-				lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity) as GameObject;
+				lastWormhole = Instantiate (wormHole, new Vector2 (wormHoleX, 0f), Quaternion.identity);
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingWarp = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().movingDown = true;
 				lastWormhole.GetComponent<WormHoleBehaviour> ().upTarget = wormVertTarget;
@@ -2030,22 +2030,22 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 								
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				GameObject[] mines = GameObject.FindGameObjectsWithTag ("LevelMine");
@@ -2342,7 +2342,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
-			GameObject explosionZone = Instantiate (explosionZoneSquare, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
+			GameObject explosionZone = Instantiate (explosionZoneSquare, new Vector3 (0f, 0f), Quaternion.identity);
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] bumpers = GameObject.FindGameObjectsWithTag ("Bumper");
@@ -2651,7 +2651,7 @@ public class SpawnEnemy : MonoBehaviour {
 			GetComponent<AchievementManager> ().Level35Achievement ();
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity) as GameObject;
+				lastBumper = Instantiate (bigBumper, new Vector2 (0f, 0f), Quaternion.identity);
 
 			}			
 			
@@ -2950,7 +2950,7 @@ public class SpawnEnemy : MonoBehaviour {
 			}
 			
 			Destroy (GameObject.FindGameObjectWithTag ("ExplosionZone"));
-			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity) as GameObject;
+			GameObject explosionCircle = Instantiate (explosionZoneCircle, new Vector3 (0f, 0f), Quaternion.identity);
 			
 			if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
 				GameObject[] bumpers = GameObject.FindGameObjectsWithTag ("Bumper");
@@ -2962,22 +2962,22 @@ public class SpawnEnemy : MonoBehaviour {
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (-smallBumperX, 0f), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
 				if (readyForSpawn == true && enemiesSpawnedThisWave == 0) {
-					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity) as GameObject;
+					lastBumper = Instantiate (bumper, new Vector2 (0f, -smallBumperY), Quaternion.identity);
 					lastBumper.transform.localScale = new Vector2 (smallBumperSize, smallBumperSize);
 				}
 				
@@ -4085,7 +4085,7 @@ public class SpawnEnemy : MonoBehaviour {
 			enemyToLoad = enemyWanderThenChase;
 		}
 
-		lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (randomX, randomY), Quaternion.identity) as GameObject;
+		lastSpawnedEnemy = Instantiate (enemyToLoad, new Vector2 (randomX, randomY), Quaternion.identity);
 
 		Vector3 pos = lastSpawnedEnemy.transform.position;
 

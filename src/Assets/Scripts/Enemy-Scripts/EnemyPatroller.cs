@@ -18,7 +18,7 @@ public class EnemyPatroller : MonoBehaviour
 
         if (gameObject.GetComponent<LockEnemyInPlayfield>().enteredPlayfield == true)
         {
-            int randomDir = (int)(Random.Range(1, 5));
+            int randomDir = Random.Range(1, 5);
 
             if (randomDir == 1)
             {

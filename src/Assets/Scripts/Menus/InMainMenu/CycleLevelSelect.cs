@@ -81,7 +81,7 @@ public class CycleLevelSelect : MonoBehaviour
 
 
             // MOVING THROUGH MENU OPTIONS WITH THE JOYSTICK
-            if ((object)player != null)
+            if (player != null)
             {
                 if (player.GetAxis("Move Vertical") == 1 && lastJoystickMovement != 1)
                 {

@@ -65,7 +65,7 @@ public class CycleMainMenu : MonoBehaviour
 
 
             // MOVING THROUGH MENU OPTIONS WITH THE JOYSTICK
-            if ((object)player != null)
+            if (player != null)
             {
                 if (player.GetAxis("Move Vertical") == 1 && lastJoystickMovement != 1)
                 {
