@@ -187,7 +187,7 @@ public class WormHoleBehaviour : MonoBehaviour
         {
             ShootParticles(transform.position);
 
-            Vector2 warpPoints = collision.gameObject.transform.position;
+            Vector2 warpPosition = collision.gameObject.transform.position;
 
             do
             {
@@ -195,13 +195,13 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             while (this.warpPoints[nextWarp] == this.gameObject);
 
-            warpPoints = this.warpPoints[nextWarp].transform.position;
+            warpPosition = this.warpPoints[nextWarp].transform.position;
             collision.gameObject.GetComponent<ManageEnemyWarp>().lastWarpPoint = this.warpPoints[nextWarp];
-            collision.gameObject.transform.position = warpPoints;
+            collision.gameObject.transform.position = warpPosition;
 
             audioManager.GetComponent<PlayWormholeSound>().playSound = true;
 
-            ShootParticles(warpPoints);
+            ShootParticles(warpPosition);
         }
     }
 

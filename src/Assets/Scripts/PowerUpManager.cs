@@ -106,11 +106,11 @@ public class PowerUpManager : MonoBehaviour
             {
                 Vector2 newSpawnSpot = new Vector2(UnityEngine.Random.Range(-X_SPAWN_POS, X_SPAWN_POS), UnityEngine.Random.Range(-Y_SPAWN_POS, Y_SPAWN_POS));
                 RaycastHit2D hitPoint = Physics2D.Raycast(newSpawnSpot, Vector2.zero, 10);
-                RaycastHit2D hitPoint2 = Physics2D.Raycast(new Vector2(newSpawnSpot.x + 0.4f, newSpawnSpot.y), Vector2.zero, 10);
-                RaycastHit2D hitPoint3 = Physics2D.Raycast(new Vector2(newSpawnSpot.x - 0.4f, newSpawnSpot.y), Vector2.zero, 10);
-                RaycastHit2D hitPoint4 = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y + 0.4f), Vector2.zero, 10);
-                RaycastHit2D hitPoint5 = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y - 0.4f), Vector2.zero, 10);
-                if (!hitPoint && !hitPoint2 && !hitPoint3 && !hitPoint4 && !hitPoint5)
+                RaycastHit2D hitPointRight = Physics2D.Raycast(new Vector2(newSpawnSpot.x + 0.4f, newSpawnSpot.y), Vector2.zero, 10);
+                RaycastHit2D hitPointLeft = Physics2D.Raycast(new Vector2(newSpawnSpot.x - 0.4f, newSpawnSpot.y), Vector2.zero, 10);
+                RaycastHit2D hitPointTop = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y + 0.4f), Vector2.zero, 10);
+                RaycastHit2D hitPointBottom = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y - 0.4f), Vector2.zero, 10);
+                if (!hitPoint && !hitPointRight && !hitPointLeft && !hitPointTop && !hitPointBottom)
                 {
                     readyToSpawn = false;
                     //set wait time until next power up
@@ -214,38 +214,38 @@ public class PowerUpManager : MonoBehaviour
     {
         for (int i = 0; i < 8; i++)
         {
-            GameObject debris2 = Instantiate(debris, spawnSpot, Quaternion.identity);
+            GameObject debrisClone = Instantiate(debris, spawnSpot, Quaternion.identity);
             if (i == 0)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.01f, 0));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.01f, 0));
             }
             else if (i == 1)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 0.01f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 0.01f));
             }
             else if (i == 2)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, -0.01f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, -0.01f));
             }
             else if (i == 3)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.01f, 0));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.01f, 0));
             }
             else if (i == 4)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.0125f, 0.0125f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.0125f, 0.0125f));
             }
             else if (i == 5)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.0125f, -0.0125f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.0125f, -0.0125f));
             }
             else if (i == 6)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.0125f, 0.0125f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(0.0125f, 0.0125f));
             }
             else if (i == 7)
             {
-                debris2.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.0125f, -0.0125f));
+                debrisClone.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.0125f, -0.0125f));
             }
         }
     }

@@ -37,12 +37,12 @@ public class SpawnBombPowerUp : MonoBehaviour
         if (spawningBomb)
         {
             RaycastHit2D hitPoint = Physics2D.Raycast(newSpawnSpot, Vector2.zero, 10);
-            RaycastHit2D hitPoint2 = Physics2D.Raycast(new Vector2(newSpawnSpot.x + 0.4f, newSpawnSpot.y), Vector2.zero, 10);
-            RaycastHit2D hitPoint3 = Physics2D.Raycast(new Vector2(newSpawnSpot.x - 0.4f, newSpawnSpot.y), Vector2.zero, 10);
-            RaycastHit2D hitPoint4 = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y + 0.4f), Vector2.zero, 10);
-            RaycastHit2D hitPoint5 = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y - 0.4f), Vector2.zero, 10);
+            RaycastHit2D hitPointRight = Physics2D.Raycast(new Vector2(newSpawnSpot.x + 0.4f, newSpawnSpot.y), Vector2.zero, 10);
+            RaycastHit2D hitPointLeft = Physics2D.Raycast(new Vector2(newSpawnSpot.x - 0.4f, newSpawnSpot.y), Vector2.zero, 10);
+            RaycastHit2D hitPointTop = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y + 0.4f), Vector2.zero, 10);
+            RaycastHit2D hitPointBottom = Physics2D.Raycast(new Vector2(newSpawnSpot.x, newSpawnSpot.y - 0.4f), Vector2.zero, 10);
 
-            if (!hitPoint && !hitPoint2 && !hitPoint3 && !hitPoint4 && !hitPoint5)
+            if (!hitPoint && !hitPointRight && !hitPointLeft && !hitPointTop && !hitPointBottom)
             {
                 spawningBomb = false;
                 Instantiate(bonusBomb, new Vector2(spawnPosX, spawnPosY), Quaternion.identity);

@@ -10,7 +10,7 @@ public class test : MonoBehaviour
     static bool s_initialized = false;
 
     static SteamLeaderboard_t s_currentLeaderboard;
-    static System.Threading.Timer timer1;
+    static System.Threading.Timer callbackTimer;
 
     static CallResult<LeaderboardFindResult_t> m_findResult = new CallResult<LeaderboardFindResult_t>();
     static CallResult<LeaderboardScoreUploaded_t> m_uploadResult = new CallResult<LeaderboardScoreUploaded_t>();
@@ -43,8 +43,8 @@ public class test : MonoBehaviour
         SteamAPICall_t handle = SteamUserStats.UploadLeaderboardScore(s_currentLeaderboard, s_leaderboardMethod, score, null, 0);
         m_uploadResult.Set(handle, OnLeaderboardUploadResult);
         var users = new [] { SteamUser.GetSteamID()};
-        SteamAPICall_t lol = SteamUserStats.DownloadLeaderboardEntriesForUsers(s_currentLeaderboard, users, users.Length);
-        print(lol);
+        SteamAPICall_t downloadHandle = SteamUserStats.DownloadLeaderboardEntriesForUsers(s_currentLeaderboard, users, users.Length);
+        print(downloadHandle);
     }
     public static void Init()
     {
@@ -71,10 +71,10 @@ public class test : MonoBehaviour
 
     public static void InitTimer()
     {
-        timer1 = new System.Threading.Timer(timer1_Tick, null, 0, 1000);
+        callbackTimer = new System.Threading.Timer(callbackTimer_Tick, null, 0, 1000);
     }
 
-    private static void timer1_Tick(object state)
+    private static void callbackTimer_Tick(object state)
     {
         SteamAPI.RunCallbacks();
     }

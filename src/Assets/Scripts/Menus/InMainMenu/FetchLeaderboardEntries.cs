@@ -64,7 +64,7 @@ public class FetchLeaderboardEntries : MonoBehaviour
 
                 if (newScore > currentUserScore)
                 {
-                    RFG_ESL_Singleton<EasySteamLeaderboards>.Instance.UploadScoreToLeaderboard("HIGH_SCORES", newScore, (ESL_UploadResult result2) =>
+                    RFG_ESL_Singleton<EasySteamLeaderboards>.Instance.UploadScoreToLeaderboard("HIGH_SCORES", newScore, (ESL_UploadResult uploadResult) =>
                     {
                         FetchEntries();
                     });
