@@ -28,10 +28,6 @@ public class CheckSpawnSpot : MonoBehaviour
 		RaycastHit2D rayTop = Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y + 0.4f), Vector2.zero, 10f);
 		RaycastHit2D rayBottom = Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y - 0.4f), Vector2.zero, 10f);
 		
-		RaycastHit2D rayFrontRight = Physics2D.Raycast(new Vector2(transform.position.x + 0.4f,transform.position.y + 0.4f), Vector2.zero, 10f);
-		RaycastHit2D rayFrontLeft = Physics2D.Raycast(new Vector2(transform.position.x - 0.4f,transform.position.y - 0.4f), Vector2.zero, 10f);
-		RaycastHit2D rayBackRight = Physics2D.Raycast(new Vector2(transform.position.x - 0.4f,transform.position.y + 0.4f), Vector2.zero, 10f);
-		RaycastHit2D rayBackLeft = Physics2D.Raycast(new Vector2(transform.position.x + 0.4f,transform.position.y - 0.4f), Vector2.zero, 10f);
 		if(!ray && !rayRight && !rayLeft && !rayTop && !rayBottom){
 			spawnIsClear = true;
 		}

@@ -169,7 +169,6 @@ public class SinglePushEnemies : MonoBehaviour {
         if (GetComponent<AssignWaveNumber> ().waveNumber != col.gameObject.GetComponent<EnemyClusterSpawn> ().firstWaveNumber) {
 
             col.gameObject.GetComponent<EnemyClusterSpawn> ().hitByWave = true;
-            Vector2 fvel = col.gameObject.GetComponent<Rigidbody2D> ().velocity;
 
             // direction matters
             if (gameObject.GetComponent<MoveWave> ().up) {

@@ -152,7 +152,7 @@ public class EnemyMineDropper : MonoBehaviour
             if (pauseTimer <= 0)
             {
                 audioManager.GetComponent<PlayEnemyAttackSound>().playSound = true;
-                GameObject tempMine = Instantiate(mine, transform.position, Quaternion.Euler(0, 0, 45));
+                Instantiate(mine, transform.position, Quaternion.Euler(0, 0, 45));
                 dropTimer = Random.Range(MIN_DROP_TIME, MAX_DROP_TIME);
             }
         }

@@ -152,7 +152,6 @@ public class PullEnemies : MonoBehaviour
 
             col.gameObject.GetComponent<EnemyClusterSpawn>().hitByWave = true; //records that a wave has hit the spawner
 
-            Vector2 waveSpeeds = col.gameObject.GetComponent<Rigidbody2D>().velocity;
             if (gameObject.GetComponent<MoveWave>().up)
             {
                 col.gameObject.GetComponent<PostWaveMovement>().xSpeed = 0;

@@ -151,7 +151,6 @@ public class PushEnemies : MonoBehaviour
         { //the cluster spawner records the wave that opened it
             col.gameObject.GetComponent<EnemyClusterSpawn>().hitByWave = true; //records that a wave has hit the spawner
 
-            Vector2 waveSpeeds = col.gameObject.GetComponent<Rigidbody2D>().velocity;
             if (gameObject.GetComponent<MoveWave>().up)
             {
                 col.gameObject.GetComponent<PostWaveMovement>().xSpeed = 0;
