@@ -5,7 +5,7 @@ public class BounceOffBumper : MonoBehaviour {
     private GameObject gameManager;
     private float xDirection;
     private float yDirection;
-    public float speed = 1.8f;
+    public float speed = MAX_SPEED;
     private const float MAX_SPEED = 1.8f;
     public bool beenBumped;
     private GameObject audioManager;

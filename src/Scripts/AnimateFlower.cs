@@ -6,7 +6,7 @@ public class AnimateFlower : MonoBehaviour {
 	int frameCount;
 	SpriteRenderer sr;
 
-	float frameChangeTimer = 0.4f;
+	float frameChangeTimer = MAX_FRAME_TIMER;
 	const float MAX_FRAME_TIMER = 0.4f;
 
 	GameObject gameManager;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class CycleColour : MonoBehaviour {
 
 	const float MAX_CYCLE_TIME = 0.1f;
-	float timeToCycleColor = 0.1f;
+	float timeToCycleColor = MAX_CYCLE_TIME;
 
 	float nextColour;
 	float currentAlpha;

@@ -64,7 +64,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingLeft && moveSpeed >= MAX_MOVE_SPEED)
             {
-                moveSpeed = 1;
+                moveSpeed = MAX_MOVE_SPEED;
                 movingLeft = false;
                 movingRight = true;
             }
@@ -79,7 +79,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingRight && moveSpeed <= -MAX_MOVE_SPEED)
             {
-                moveSpeed = -1;
+                moveSpeed = -MAX_MOVE_SPEED;
                 movingRight = false;
                 movingLeft = true;
             }
@@ -94,7 +94,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingDown && moveSpeed >= MAX_MOVE_SPEED)
             {
-                moveSpeed = 1;
+                moveSpeed = MAX_MOVE_SPEED;
                 movingDown = false;
                 movingUp = true;
             }
@@ -109,7 +109,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingUp && moveSpeed <= -MAX_MOVE_SPEED)
             {
-                moveSpeed = -1;
+                moveSpeed = -MAX_MOVE_SPEED;
                 movingDown = true;
                 movingUp = false;
             }
@@ -127,7 +127,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingLeft && moveSpeed >= MAX_MOVE_SPEED)
             {
-                moveSpeed = 1;
+                moveSpeed = MAX_MOVE_SPEED;
                 movingLeft = false;
                 movingRight = true;
             }
@@ -142,7 +142,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingRight && moveSpeed <= -MAX_MOVE_SPEED)
             {
-                moveSpeed = -1;
+                moveSpeed = -MAX_MOVE_SPEED;
                 movingRight = false;
                 movingLeft = true;
             }
@@ -157,7 +157,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingDown && moveSpeed >= MAX_MOVE_SPEED)
             {
-                moveSpeed = 1;
+                moveSpeed = MAX_MOVE_SPEED;
                 movingDown = false;
                 movingUp = true;
             }
@@ -172,7 +172,7 @@ public class WormHoleBehaviour : MonoBehaviour
             }
             else if (movingUp && moveSpeed <= -MAX_MOVE_SPEED)
             {
-                moveSpeed = -1;
+                moveSpeed = -MAX_MOVE_SPEED;
                 movingDown = true;
                 movingUp = false;
             }

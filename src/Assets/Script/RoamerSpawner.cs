@@ -6,7 +6,7 @@ public class RoamerSpawner : MonoBehaviour
     GameObject lastSpawnedRoamer;
     GameObject nextSpawnedRoamer;
 
-    float timer = 15;
+    float timer = HIGH_TIMER;
     const float Z_VALUE = -1;
     const float MAX_Y = 3.75f;
     const float MAX_X = 7f;

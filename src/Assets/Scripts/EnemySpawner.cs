@@ -8,9 +8,9 @@ public class EnemySpawner : MonoBehaviour
 
     //The thing this enemy spawns
     public GameObject spawn;
-    private float pauseTimer = 1;
+    private float pauseTimer = MAX_PAUSE_TIME;
     private const float MAX_PAUSE_TIME = 1;
-    private float spawnTimer = 5;
+    private float spawnTimer = MAX_SPAWN_TIME;
     private float xSpeed;
     private float ySpeed;
     private float originalXSpeed;

@@ -8,8 +8,8 @@ public class EnemyTargetedShooter : MonoBehaviour
 
     //The thing this enemy spawns
     public GameObject bullet;
-    private float pauseTimer = 1;
-    private float shotTimer = 6;
+    private float pauseTimer = MAX_PAUSE_TIME;
+    private float shotTimer = MAX_SHOT_TIME;
     private const float MAX_PAUSE_TIME = 1;
     private const float MIN_SHOT_TIME = 3;
     private const float MAX_SHOT_TIME = 6;
@@ -66,7 +66,7 @@ public class EnemyTargetedShooter : MonoBehaviour
             }
             Shoot();
         }
-        else if (GetComponent<PostWaveMovement>().postWaveMoving && pauseTimer < 1)
+        else if (GetComponent<PostWaveMovement>().postWaveMoving && pauseTimer < MAX_PAUSE_TIME)
         {
             shotTimer = 0;
             pauseTimer = 0;

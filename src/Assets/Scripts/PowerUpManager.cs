@@ -74,7 +74,7 @@ public class PowerUpManager : MonoBehaviour
                 GameObject[] allPowerUps = GameObject.FindGameObjectsWithTag("PowerUp");
                 foreach (GameObject powerUp in allPowerUps)
                 {
-                    if (powerUp.transform.position.y < 5)
+                    if (powerUp.transform.position.y < statusYPos)
                         Destroy(powerUp);
                 }
                 int randomNumber = UnityEngine.Random.Range(1, 71); //71 not 70 because of int value

@@ -37,12 +37,12 @@ public class SpawnEnemy : MonoBehaviour {
 	public GameObject topWallWarp;
 	public GameObject bottomWallWarp;
 	public Text levelDisplay;
-	private float levelDisplayTimer = 3f;
+	private float levelDisplayTimer = MAX_DISPLAY_TIMER;
 	private const float MAX_DISPLAY_TIMER = 3f;
 	public int levelNumber;
 	private bool spawningLevel = true;
 	private float slowTimeScale = 0.4f;
-	private float spawnDelay = 0.3f;
+	private float spawnDelay = MAX_SPAWN_DELAY;
 	private const float MAX_SPAWN_DELAY = 0.3f;
 	private float maxYpos = 4.5f;
 	private float maxXpos = 8.5f;
@@ -50,7 +50,7 @@ public class SpawnEnemy : MonoBehaviour {
 	private int enemiesSpawnedThisWave;
 	public GameObject levelChangeFlash;
 	public bool flashingLevelChange; 
-	public float flashTimer = 0.5f;
+	public float flashTimer = MAX_FLASH_TIMER;
 	private const float MAX_FLASH_TIMER = 0.5f;
 	private Color tempColor;
 	private float alphaChangeSpeed = 3f;
@@ -101,7 +101,7 @@ public class SpawnEnemy : MonoBehaviour {
 	private float smallBumperY = 2.125f;
 	public Text timeBonusLabel;
 	private bool awardedTimeBonus;
-	private float timeBonusTimer = 3f;
+	private float timeBonusTimer = MAX_TIMER_BONUS_TIMER;
 	private const float MAX_TIMER_BONUS_TIMER = 3f;
 	private GameObject audioManager;
 	private bool ranEndGameFunctions;
@@ -280,7 +280,7 @@ public class SpawnEnemy : MonoBehaviour {
 					testSpawnXPos = Random.Range (-maxXpos, maxXpos);
 					testSpawnYPos = Random.Range (-maxYpos, maxYpos);
 				} while (testSpawnXPos > -.7 && testSpawnXPos < .7 && testSpawnYPos > -.7 && testSpawnYPos < .7);
-			} else if (GetComponent<SpawnEnemy> ().levelNumber >= 5 && GetComponent<SpawnEnemy> ().levelNumber <= 9
+			} else if (GetComponent<SpawnEnemy> ().levelNumber >= BUMPER_LEVEL_A1 && GetComponent<SpawnEnemy> ().levelNumber <= BUMPER_LEVEL_B1
 				|| (GetComponent<SpawnEnemy> ().levelNumber >= 20 && GetComponent<SpawnEnemy> ().levelNumber <= BUMPER_LEVEL_C1
 					|| GetComponent<SpawnEnemy> ().levelNumber >= 35 && GetComponent<SpawnEnemy> ().levelNumber <= BUMPER_LEVEL_D1)) {
 				do {					

@@ -4,9 +4,9 @@ public class EnemyMineDropper : MonoBehaviour
 {
     private GameObject player;
     public GameObject mine;
-    private float pauseTimer = 1.0f;
+    private float pauseTimer = MAX_PAUSE_TIME;
     private const float MAX_PAUSE_TIME = 1.0f;
-    private float dropTimer = 6.0f;
+    private float dropTimer = MAX_DROP_TIME;
     private const float MIN_DROP_TIME = 3.0f;
     private const float MAX_DROP_TIME = 6.0f;
     private float randomXSpeed;

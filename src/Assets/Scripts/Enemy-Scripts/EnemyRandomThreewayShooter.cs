@@ -4,9 +4,9 @@ public class EnemyRandomThreewayShooter : MonoBehaviour
 {
     private GameObject player;
     public GameObject bullet;
-    private float pauseTimer = 0.5f;
+    private float pauseTimer = MAX_PAUSE_TIME;
     private const float MAX_PAUSE_TIME = 0.5f;
-    private float shotTimer = 5.0f;
+    private float shotTimer = MAX_SHOT_TIME;
     private const float MIN_SHOT_TIME = 2.0f;
     private const float MAX_SHOT_TIME = 5.0f;
     private float randomXSpeed;

@@ -5,7 +5,7 @@ public class RespawnPlayer : MonoBehaviour
 
     private const float MAX_TIMER = 3f;
 
-    private float respawnTimer = 3f;
+    private float respawnTimer = MAX_TIMER;
 
     public bool foundPlayer = false;
 

@@ -11,7 +11,7 @@ public class SelfExplode : MonoBehaviour
 
     public bool currentlyExploding;
 
-    private float explosionPower = 14;
+    private float explosionPower = MIN_EXPLOSION_POWER;
 
     GameObject selfExplosion;
 
