@@ -27,8 +27,8 @@ namespace Game.Tests
         {
             Play play = Menu().Do("1 W", "10");
             Assert.True(Play.Active("ExitText"));
-            Assert.True(Engine("ExitText").GetComponent<Text>().color.a < 1f);
-            Assert.Equal(1f, Engine("StartText").GetComponent<Text>().color.a);
+            Assert.True(Find("ExitText").GetComponent<Text>().color.a < 1f);
+            Assert.Equal(1f, Find("StartText").GetComponent<Text>().color.a);
             play.Do("1 Return");
             Assert.True(play.Printed("quit"));
         }
@@ -56,7 +56,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("Highest Level", 25);
             play.Load().Do("2", "1 Return", "1");
             for (int i = 0; i < 3; i++) play.Do("1 S", "1");
-            Assert.True(Engine("LevelOneText").GetComponent<Text>().color.a < 1f);
+            Assert.True(Find("LevelOneText").GetComponent<Text>().color.a < 1f);
             play.Do("1 S", "1", "1 S", "1", "1 Return", "1");
             Assert.Equal(20, CrossData.startingLevel);
             Assert.True(play.Printed("scene GameScene"));
@@ -86,7 +86,7 @@ namespace Game.Tests
         public void VolumeSlidersAreSavedAndTheMenuMusicFollows()
         {
             Play play = Menu().Do("1 S", "1", "1 Return", "1", "slide MusicSlider 0.8", "slide SoundSlider 0.1");
-            AudioSource music = Engine("MenuMusic").GetComponent<AudioSource>();
+            AudioSource music = Find("MenuMusic").GetComponent<AudioSource>();
             Assert.Equal(0.8f, music.volume);
             Assert.Equal(0.8f, PlayerPrefs.GetFloat("Music Volume"));
             Assert.Equal(0.1f, PlayerPrefs.GetFloat("Sound Volume"));
@@ -101,8 +101,8 @@ namespace Game.Tests
         public void FartSoundsAndStretchFillTogglesAreSaved()
         {
             Play play = Menu().Do("1 S", "1", "1 Return", "1");
-            Assert.True(Engine("FartsToggle").GetComponent<Toggle>().isOn);
-            Assert.True(Engine("StretchToggle").GetComponent<Toggle>().isOn);
+            Assert.True(Find("FartsToggle").GetComponent<Toggle>().isOn);
+            Assert.True(Find("StretchToggle").GetComponent<Toggle>().isOn);
             play.Do("click FartsToggle", "click StretchToggle", "1");
             Assert.Equal(0, PlayerPrefs.GetInt("Farts On"));
             Assert.Equal(0, PlayerPrefs.GetInt("Stretch On"));
@@ -117,7 +117,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("Stretch On", 0);
             play.Load().Do("2", "1 S", "1", "1 Return", "1", "click StretchToggle", "1", "1 Escape", "1");
             play.Do("1 Return", "1", "1 Return", "2");
-            Assert.True(Engine("Main Camera").GetComponent<UnityEngine.U2D.PixelPerfectCamera>().stretchFill);
+            Assert.True(Find("Main Camera").GetComponent<UnityEngine.U2D.PixelPerfectCamera>().stretchFill);
         }
 
         [Fact]
@@ -173,16 +173,16 @@ namespace Game.Tests
         public void TitleLogoIsChosenAndMenuExplosionsGrowFadeAndGo()
         {
             Play play = Menu("--seed", "3").Do("130");
-            string logo = Engine("Title").GetComponent<SpriteRenderer>().sprite.name;
+            string logo = Find("Title").GetComponent<SpriteRenderer>().sprite.name;
             Assert.Contains(logo, new[] { "TitleLogo", "AlternateTitleLogo" });
-            GameObject explosion = Engine("MenuExplosion(Clone)");
+            GameObject explosion = Find("MenuExplosion(Clone)");
             Assert.NotNull(explosion);
             Assert.True(explosion.transform.localScale.x > 0.1f);
             play.Do("60");
             Assert.True(explosion == null);
         }
 
-        static GameObject Engine(string name)
+        static GameObject Find(string name)
         {
             return UnityEngine.Host.Engine.Find(name);
         }
