@@ -191,12 +191,12 @@ public class WormHoleBehaviour : MonoBehaviour
 
             do
             {
-                nextWarp = Random.Range(0, this.warpPoints.Length);
+                nextWarp = Random.Range(0, warpPoints.Length);
             }
-            while (this.warpPoints[nextWarp] == this.gameObject);
+            while (warpPoints[nextWarp] == this.gameObject);
 
-            warpPosition = this.warpPoints[nextWarp].transform.position;
-            collision.gameObject.GetComponent<ManageEnemyWarp>().lastWarpPoint = this.warpPoints[nextWarp];
+            warpPosition = warpPoints[nextWarp].transform.position;
+            collision.gameObject.GetComponent<ManageEnemyWarp>().lastWarpPoint = warpPoints[nextWarp];
             collision.gameObject.transform.position = warpPosition;
 
             audioManager.GetComponent<PlayWormholeSound>().playSound = true;
