@@ -12,6 +12,9 @@ public class KillPlayer : MonoBehaviour
 
     public bool invincable;
 
+    // Set once this player has lost its life, so a second hit before the destroy takes no second life
+    private bool killed;
+
     private GameObject gameManager;
 
     // Use this for initialization
@@ -33,7 +36,7 @@ public class KillPlayer : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D col)
     {
 
-        if (invincable != true)
+        if (invincable != true && !killed)
         {
             if (col.gameObject.GetComponent<ManagePushCoolDown>() != null && col.gameObject.GetComponent<ManagePushCoolDown>().coolingDown == true)
             {
@@ -49,6 +52,7 @@ public class KillPlayer : MonoBehaviour
                 //if the player is not invincible upon collision with any object, the player will die
 
                 dead = true;
+                killed = true;
 
                 for (int i = 0; i < 8; i++)
                 {
