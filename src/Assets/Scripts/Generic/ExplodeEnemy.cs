@@ -8,6 +8,7 @@ public class ExplodeEnemy : MonoBehaviour {
     public int explosionID; //corresponds to the # of explosions on a given combo level
     private GameObject thisExplosion; 
     private GameObject thisText;
+    private bool exploded; //set once this enemy has exploded, so a second explosion before the destroy adds nothing
     //These determine how much points chained explosion are worth
 	private const int EXPL_SCORE_INCREMENT = 25;
     private const int ROAMER_SCORE_INCREMENT = 1;
@@ -27,8 +28,9 @@ public class ExplodeEnemy : MonoBehaviour {
     private void OnTriggerEnter2D(Collider2D collision)
     {
         //If something that causes enemies to die is the enemy that entered the hit box...
-        if (collision.tag == "EnemyExplosion" || collision.tag == "PlayerExplosion")
+        if ((collision.tag == "EnemyExplosion" || collision.tag == "PlayerExplosion") && !exploded)
         {
+            exploded = true;
             //create an explosion
             thisExplosion = Instantiate(explosion, transform.position, Quaternion.identity);
             GameObject.FindGameObjectWithTag("AudioManager").GetComponent<PlayEnemyExplosionSound>().playSound = true;
