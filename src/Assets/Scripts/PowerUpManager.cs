@@ -182,6 +182,7 @@ public class PowerUpManager : MonoBehaviour
             audioManager.GetComponent<PlayPowerupSound>().playSound = true;
             player.GetComponent<SelfExplode>().poweredUp = true;
             explosionPowerUpTimer = MAX_POWERUP_TIMER;
+            Destroy(leftStatus);
             leftStatus = Instantiate(explosionPowerUp, new Vector2(leftPos, statusYPos), Quaternion.identity);
             displayTimer = MAX_DISPLAY_TIMER;
             powerUpDisplay.text = "BIGGER FARTSPLOSION!";
@@ -192,7 +193,8 @@ public class PowerUpManager : MonoBehaviour
         {
             audioManager.GetComponent<PlayPowerupSound>().playSound = true;
             gameManager.GetComponent<TimeManager>().powerUpEnabled = true;
-            explosionPowerUpTimer = MAX_POWERUP_TIMER;
+            gameManager.GetComponent<TimeManager>().powerUpTimer = TimeManager.MAX_POWERUP_TIMER;
+            Destroy(midStatus);
             midStatus = Instantiate(slowDownExtension, new Vector2(middlePos, statusYPos), Quaternion.identity);
             displayTimer = MAX_DISPLAY_TIMER;
             powerUpDisplay.text = "SLOWMOO EXTENSION!";
@@ -204,6 +206,7 @@ public class PowerUpManager : MonoBehaviour
             audioManager.GetComponent<PlayPowerupSound>().playSound = true;
             biggerWaveEnabled = true;
             biggerWaveTimer = MAX_POWERUP_TIMER;
+            Destroy(rightStatus);
             rightStatus = Instantiate(biggerWave, new Vector2(rightPos, statusYPos), Quaternion.identity);
             displayTimer = MAX_DISPLAY_TIMER;
             powerUpDisplay.text = "BIGGER MOOVE!";

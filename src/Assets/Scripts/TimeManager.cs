@@ -9,13 +9,13 @@ public class TimeManager : MonoBehaviour
     public bool slowedDown = false;
     private bool usedUpTime = false;
     private const float MAX_SLOW_TIME = 3f;
-    private float powerUpTimer = MAX_POWERUP_TIMER;
+    public float powerUpTimer = MAX_POWERUP_TIMER;
     private const float POWERUP_SLOW_TIME = 6f;
     private const float SLOWDOWN_REPLENISH_SPEED = 1.25f;
     public Text text;
     private bool SlowDownKeyPressed;
     public bool powerUpEnabled = false;
-    private const float MAX_POWERUP_TIMER = 60f;
+    public const float MAX_POWERUP_TIMER = 60f;
     [SerializeField]
     public int playerId = 0; // The Rewired player id of this character
     private Rewired.Player player; // The Rewired Player
