@@ -31,7 +31,7 @@ public class CheckSpawnSpot : MonoBehaviour
 		if(!ray && !rayRight && !rayLeft && !rayTop && !rayBottom){
 			spawnIsClear = true;
 		}
-		else if(!ray || !rayRight || !rayLeft || !rayTop || !rayBottom){
+		else if(ray || rayRight || rayLeft || rayTop || rayBottom){
 			spawnIsClear = false;
 		}
 		
