@@ -105,7 +105,7 @@ public class EnemyMineDropper : MonoBehaviour
                 changeTime = Random.Range(MIN_CHANGE_TIME, MAX_CHANGE_TIME);
             }
 
-            if (oldXSpeed != randomXSpeed && oldYSpeed != randomYSpeed)
+            if (oldXSpeed != randomXSpeed || oldYSpeed != randomYSpeed)
             {
                 if (gameManager.GetComponent<TimeManager>().slowedDown == true)
                 {
