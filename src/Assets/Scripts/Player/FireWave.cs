@@ -62,6 +62,11 @@ public class FireWave : MonoBehaviour
                 left = (player.GetAxis("Fire Horizontal") < -minStickStraightShoot);
                 down = (player.GetAxis("Fire Vertical") > minStickStraightShoot);
 
+                upRight = false;
+                upLeft = false;
+                downLeft = false;
+                downRight = false;
+
                 if (up && right)
                 {
                     upRight = (player.GetAxis("Fire Vertical") >= -minStickDiagShoot &&
