@@ -214,6 +214,7 @@ public class CycleLeaderboardMenu : MonoBehaviour
 
                 RFG_ESL_Singleton<EasySteamLeaderboards>.Instance.GetLeaderboard("HIGH_SCORES", (ESL_Leaderboard result) =>
                 {
+                    if (menuIndex != 1) return; // a later selection shows its own scores
                     if (result.resultCode == ESL_ResultCode.Success)
                     {
                         scoreTable.GetComponent<Text>().text = "Please wait...";
@@ -240,6 +241,7 @@ public class CycleLeaderboardMenu : MonoBehaviour
 
                 RFG_ESL_Singleton<EasySteamLeaderboards>.Instance.GetLeaderboard("HIGH_SCORES", (ESL_Leaderboard result) =>
                 {
+                    if (menuIndex != 2) return; // a later selection shows its own scores
                     if (result.resultCode == ESL_ResultCode.Success)
                     {
                         scoreTable.GetComponent<Text>().text = "Please wait...";
@@ -266,6 +268,7 @@ public class CycleLeaderboardMenu : MonoBehaviour
 
                 RFG_ESL_Singleton<EasySteamLeaderboards>.Instance.GetLeaderboard("HIGH_SCORES", (ESL_Leaderboard result) =>
                 {
+                    if (menuIndex != 3) return; // a later selection shows its own scores
                     scoreTable.GetComponent<Text>().text = "Please wait...";
                     currentScoresString = null;
                     if (result.resultCode == ESL_ResultCode.Success)
