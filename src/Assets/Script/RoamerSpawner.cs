@@ -209,11 +209,11 @@ public class RoamerSpawner : MonoBehaviour
                 nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "up";
                 nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "up";
 
-                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x + 0.75f, lastSpawnedRoamer.transform.position.y + 0.75f, Z_VALUE), Quaternion.identity);
+                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x - 0.75f, lastSpawnedRoamer.transform.position.y - 0.75f, Z_VALUE), Quaternion.identity);
                 nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "up";
                 nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "up";
 
-                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x + 1.5f, lastSpawnedRoamer.transform.position.y, Z_VALUE), Quaternion.identity);
+                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x, lastSpawnedRoamer.transform.position.y - 1.5f, Z_VALUE), Quaternion.identity);
                 nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "up";
                 nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "up";
             }
@@ -256,15 +256,15 @@ public class RoamerSpawner : MonoBehaviour
                 lastSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
                 lastSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "down";
 
-                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x + 0.75f, lastSpawnedRoamer.transform.position.y - 0.75f, Z_VALUE), Quaternion.identity);
-                nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
-                nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "down";
-
                 nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x + 0.75f, lastSpawnedRoamer.transform.position.y + 0.75f, Z_VALUE), Quaternion.identity);
                 nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
                 nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "down";
 
-                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x + 1.5f, lastSpawnedRoamer.transform.position.y, Z_VALUE), Quaternion.identity);
+                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x - 0.75f, lastSpawnedRoamer.transform.position.y + 0.75f, Z_VALUE), Quaternion.identity);
+                nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
+                nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "down";
+
+                nextSpawnedRoamer = Instantiate(enemyToLoad, new Vector3(lastSpawnedRoamer.transform.position.x, lastSpawnedRoamer.transform.position.y + 1.5f, Z_VALUE), Quaternion.identity);
                 nextSpawnedRoamer.GetComponent<MoveEnemyIntoArena>().movementDirection = "down";
                 nextSpawnedRoamer.GetComponent<EnemyRoamer>().movementDirection = "down";
             }
