@@ -34,7 +34,7 @@ public class ManagePushCoolDown : MonoBehaviour {
         if (justHit)
         {
             tempColor.g = .5f;
-            tempColor.r = .5f;
+            tempColor.b = .5f;
             coolingDown = true;
             justHit = false;
         }
@@ -44,12 +44,12 @@ public class ManagePushCoolDown : MonoBehaviour {
             if (gameManager.GetComponent<TimeManager>().slowedDown)
             {
                 tempColor.g += (COLOUR_VALUE_INCREMENT*(Time.deltaTime*slowTimeScale));
-                tempColor.r += (COLOUR_VALUE_INCREMENT * (Time.deltaTime * slowTimeScale));
+                tempColor.b += (COLOUR_VALUE_INCREMENT * (Time.deltaTime * slowTimeScale));
             }
             else
             {
                 tempColor.g += COLOUR_VALUE_INCREMENT * Time.deltaTime;
-                tempColor.r += COLOUR_VALUE_INCREMENT * Time.deltaTime;
+                tempColor.b += COLOUR_VALUE_INCREMENT * Time.deltaTime;
             }
         } else
         {
@@ -68,7 +68,7 @@ public class ManagePushCoolDown : MonoBehaviour {
     private void ResetColour()
     {
         tempColor.g = 1;
-        tempColor.r = 1; 
+        tempColor.b = 1; 
     }
 
 
