@@ -353,7 +353,7 @@ public class AnimationManager : MonoBehaviour {
             
             if (frameChangeTimer <= 0 && frame2 != null)
             {
-                frameChangeTimer = MAX_FRAME_TIMER * Mathf.Abs(movingSpeed);
+                frameChangeTimer = MAX_FRAME_TIMER / Mathf.Abs(movingSpeed);
 
                 // Change the frame
                 if (sr.sprite == frame1)
