@@ -71,6 +71,10 @@ public class test : MonoBehaviour
 
     public static void InitTimer()
     {
+        if (callbackTimer != null)
+        {
+            callbackTimer.Dispose();
+        }
         callbackTimer = new System.Threading.Timer(callbackTimer_Tick, null, 0, 1000);
     }
 
